@@ -1,0 +1,161 @@
+using System;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using Calvoro.Models;
+using System.Data.Objects.SqlClient;
+using Recaptcha.RecaptchaControlMvc;
+using Mail.Mailers;
+using System.Data.Objects;
+
+namespace Calvoro.Controllers
+{
+    public partial class signUpController : Controller
+    {
+        public JsonResult ValidateUserName(string UserName)
+        {
+            long checkUserName;
+            
+            var pAUN = new { UserName = UserName, UserID = 0 };
+            if (Request.Cookies["ckUserID"] != null)
+            {
+                pAUN = new { UserName = UserName, UserID = Convert.ToInt32(Request.Cookies["ckUserID"].Value) };
+            }
+
+            checkUserName = (from e in db.Users where e.UserName == pAUN.UserName && e.ID != pAUN.UserID select e.ID).SingleOrDefault();
+
+            if (checkUserName == 0)
+            {
+                return Json(true, JsonRequestBehavior.AllowGet);
+            }
+            else
+            {
+                return Json("UserName already taken!", JsonRequestBehavior.AllowGet);
+            }
+            
+
+
+        }
+
+
+        public JsonResult ValidateContactEmailAddress(string Email)
+        {
+            long checkUserName;
+
+            var ceAN = new { Email = Email, UserID = 0 };
+            if (Request.Cookies["ckUserID"] != null)
+            {
+                ceAN = new { Email = Email, UserID = Convert.ToInt32(Request.Cookies["ckUserID"].Value) };
+            }
+
+            checkUserName = (from e in db.Users where e.Email == ceAN.Email && e.ID != ceAN.UserID select e.ID).SingleOrDefault();
+
+            if (checkUserName == 0)
+            {
+                return Json(true, JsonRequestBehavior.AllowGet);
+            }
+            else
+            {
+                return Json("Email already taken!", JsonRequestBehavior.AllowGet);
+            }
+        }
+
+
+        /*Forget Password*/
+        public ActionResult ForgetPassword()
+        {
+            var model = new ForgetPasswordModel();
+            return View("ForgetPassword", model);
+        }
+
+        [HttpPost]
+        [CaptchaValidator]
+        public string ForgetPasswordMail(ForgetPasswordModel model, bool captchaValid, string captchaErrorMessage)
+        {
+            var checkEmail = (from p in db.Users where p.Email == model.Email select p.ID).FirstOrDefault();
+
+            string val;
+
+            val = "1";
+
+            if (checkEmail != 0)
+            {
+
+                if (ModelState.IsValid)
+                {
+                    if (captchaValid)
+                    {
+                        var passWord = (from p in db.Users where p.ID == checkEmail select p.Password).FirstOrDefault();
+                        val = "1";
+
+                        string enPassWord = passWord;
+
+                        try
+                        {
+                            UserMailer.ForgotPassword(model.Email, "Forgot Password", enPassWord).Send();
+                        }
+                        catch { }
+
+                    }
+                    else
+                    {
+                        ModelState.AddModelError("", captchaErrorMessage);
+                        val = "2";
+                    }
+                }
+            }
+            else
+            {
+                val = "3";
+            }
+
+            return val;
+        }
+
+        /*Sign In*/
+        public ActionResult SignIn()
+        {
+            var model = new signInModel();
+            return View("SignIn", model);
+        }
+
+        public ActionResult CheckUser(signInModel model)
+        {
+            long checkUser;
+
+            checkUser = (from p in db.Users where p.Email == model.Email && p.Password == model.Password select p.ID).FirstOrDefault();
+
+            if (checkUser != 0)
+            {
+                return RedirectToAction("ValidUser", new { id = checkUser });
+            }
+            else
+            {
+                ModelState.AddModelError("", "Invalid Email and Password");
+                return View("SignIn");
+            }
+
+        }
+
+
+        public ActionResult ValidUser(long id)
+        {
+
+
+            var userStatus = (from p in db.Users where p.ID == id select new OrdersModel
+            {
+                FirstName = p.FirstName,
+                LastName = p.LastName
+
+            }).FirstOrDefault();
+
+            userStatus.OrderStatusCompleteRegistered = (from p in db.Users where p.ID == id select p.CompleteRegistered).FirstOrDefault();
+            userStatus.OrderStatus = (from p in db.Orders where p.UserID == id select p.OrderStatus).FirstOrDefault();
+            userStatus.ID = (from p in db.Users where p.ID == id select p.ID).FirstOrDefault();
+
+            return View("UserStatus", userStatus);
+        }
+
+
+    }
+}

@@ -1,0 +1,13 @@
+using System.Web;
+
+namespace Calvoro.Models
+{
+    public class DynamicAgreementModel
+    {
+        public string Agreement { get; set; }
+
+        public string SubExtrasname { get; set; }
+
+        public string SubHardwareName { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System.Web;
+using System.ComponentModel.DataAnnotations;
+
+namespace Calvoro.Models
+{
+    public class signInModel
+    {
+        /// <summary>
+        /// Lowercase only, since the pattern has no uppercase ranges; the final domain part must be
+        /// 2 to 4 letters.
+        /// </summary>
+        [Display(Name = "Email")]
+        [Required(ErrorMessage = "Please enter Email")]
+        [RegularExpression(@"^[a-z0-9_\+-]+(\.[a-z0-9_\+-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*\.([a-z]{2,4})$", ErrorMessage = "please enter valid Email")]
+        [StringLength(50, ErrorMessage = "Max. 50 characters allowed")]
+        public string Email { get; set; }
+
+        [Required(ErrorMessage = "Please enter Password")]
+        public string Password { get; set; }
+    }
+}
