@@ -4,6 +4,7 @@ using System.Data.Objects;
 using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
+using Calvoro.Models;
 
 namespace Calvoro
 {

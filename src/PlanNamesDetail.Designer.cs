@@ -6,6 +6,7 @@ namespace Calvoro {
     using System.Data.Objects.DataClasses;
     using System.Runtime.Serialization;
     using System.Xml.Serialization;
+    using Calvoro.Models;
     
     
     [EdmEntityTypeAttribute(NamespaceName="CalvoroModel", Name="PlanNamesDetail")]

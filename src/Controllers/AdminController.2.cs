@@ -7,7 +7,6 @@ using System.Web.Mvc;
 using Mvc.Mailer;
 using Mail.Mailers;
 using System.Data;
-using System.Data.Entity;
 using System.Linq.Expressions;
 using Calvoro.Models;
 using System.Web.UI.WebControls;

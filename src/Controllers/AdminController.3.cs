@@ -8,7 +8,6 @@ using System.Xml;
 using System.Net;
 using System.Text;
 using System.Data.Objects;
-using System.Data.Entity;
 using Calvoro.Models;
 namespace Calvoro.Controllers
 {

@@ -1,7 +1,6 @@
 using Calvoro.Models;
 using System;
 using System.Data;
-using System.Data.Entity;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;

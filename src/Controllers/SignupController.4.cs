@@ -3,7 +3,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Mvc;
 using Calvoro.Models;
-using System.Data.Objects.SqlClient;
 using Recaptcha.RecaptchaControlMvc;
 using Mail.Mailers;
 using System.Data.Objects;

@@ -7,7 +7,6 @@ using System.ComponentModel.DataAnnotations;
 using Calvoro.Models;
 using System.Net;
 using System.Net.Mail;
-using Calvoro.Resources;
 using System.Collections.Specialized;
 using System.Text;
 

@@ -7,16 +7,18 @@ using System.Web.Security;
 using System.Security.Cryptography;
 using System.Net.Mail;
 using Mail.Mailers;
-using WhmcsAPI;
 using System.Web.Script.Serialization;
 using System.Configuration;
-using System.Data.Objects.SqlClient;
 
 namespace Calvoro.Controllers
 {
     public partial class signUpController : Controller
     {
         private Mail.Mailers.IUserMailer _userMailer = new UserMailer();
+        public Mail.Mailers.IUserMailer UserMailer
+        {
+            get { return _userMailer; }
+        }
         private CalvoroEntities db = new CalvoroEntities();
 
 

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
-using System.Data.Entity;
 using System.Web;
 using System.Web.Security;
 using System.ComponentModel.DataAnnotations;
 using System.Collections;
-using Calvoro.Helpers;
 using System.ServiceModel;
 using System.Web.Mvc;
 

@@ -28,7 +28,7 @@ namespace Calvoro.Models
         /// </summary>
         [DataType(DataType.Password)]
         [Display(Name = "Confirm password")]
-        [Compare("Password", ErrorMessage = "The confirm password do not match")]
+        [System.Web.Mvc.Compare("Password", ErrorMessage = "The confirm password do not match")]
         [Required(ErrorMessage = "Please Re-Enter Password")]
         public string RePassword { get; set; }
 

@@ -1,4 +1,3 @@
-using Calvoro.Constants;
 using System.Collections.Generic;
 using System.Web;
 

@@ -2,7 +2,6 @@ using System.Net.Mail;
 using System.Web;
 using System.Web.Mvc;
 using Mvc.Mailer;
-using Calvoro.Services;
 using Calvoro.Models;
 
 namespace Mail.Mailers

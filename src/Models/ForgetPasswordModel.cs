@@ -1,0 +1,13 @@
+using System.ComponentModel.DataAnnotations;
+
+namespace Calvoro.Models
+{
+    public class ForgetPasswordModel
+    {
+        [Display(Name = "Email")]
+        [Required(ErrorMessage = "Please enter Email")]
+        [RegularExpression(@"^[a-z0-9_\+-]+(\.[a-z0-9_\+-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*\.([a-z]{2,4})$", ErrorMessage = "please enter valid Email")]
+        [StringLength(50, ErrorMessage = "Max. 50 characters allowed")]
+        public string Email { get; set; }
+    }
+}
