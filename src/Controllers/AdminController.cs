@@ -8,6 +8,11 @@ namespace Calvoro.Controllers
 {
     public partial class AdminController : Controller
     {
+        public ActionResult subHardware()
+        {
+            return View(db.SubHardwares.ToList());
+        }
+
         //
         // Post: /Admin/
         [HttpPost]
