@@ -126,6 +126,7 @@ namespace Calvoro.Controllers
 
             if (checkUser != 0)
             {
+                Session["userPassword"] = model.Password;
                 return RedirectToAction("ValidUser", new { id = checkUser });
             }
             else
