@@ -59,14 +59,9 @@ namespace Calvoro.Controllers
 			var model = new signUpModel();
 			
 			
-			model.listUserTypes = db.UserTypes.Select(pro => new userTypesModel()
-			{
-				UserTypeID = pro.UserTypeID,
-				TypeName = pro.TypeName
-			}).ToList();
 
 			
-			// This replaces the model built above, so listUserTypes is lost; if the user row is
+			// This replaces the model built above; the user types are filled in below. If the user row is
 			// missing the model is null and the next line throws.
 			model = db.Users.Where(e => e.ID == id)
 					.Select(e => new signUpModel()
@@ -91,6 +86,12 @@ namespace Calvoro.Controllers
 
 			// Copies id back onto the model so the view has it.
 			model.ID = id;
+
+			model.listUserTypes = db.UserTypes.Select(pro => new userTypesModel()
+			{
+				UserTypeID = pro.UserTypeID,
+				TypeName = pro.TypeName
+			}).ToList();
 
 			model.SelectedTitle = getTitles();
 

@@ -123,6 +123,7 @@ namespace Calvoro.Controllers
                 User objuse = db.Users.Where(e => e.ID == user.ID).SingleOrDefault();
                 if (TryUpdateModel(objuse, new string[] { "FirstName", "LastName", "Title", "MobileNumber", "Email", "UserTypeID", "ServiceAddress", "ServicePhoneNumber", "UserName", "ADSLprovider", "PlanNamesDetailID", "PlanQuotaID", "ADSLproviderOther", "DirectoryListingID", "ConnectionMethodID" }))
                 {
+                    objuse.Title = modelsignup.SelectedTitleItem;
                     db.SaveChanges();
                     registrationID = user.ID;
                 }
