@@ -41,9 +41,6 @@ namespace Calvoro.Tests
             ("SubHardwaresDetails", "SubHardwareDetailID", "SubHardwareDetailPrice", 206, "7.50"),
         };
 
-        static readonly Dictionary<string, string> Cycles = new Dictionary<string, string>
-        { ["1"] = "monthly", ["3"] = "quarterly", ["6"] = "semiannually", ["12"] = "annually", ["24"] = "biennially", ["36"] = "triennially" };
-
         static string Value(string table, string key, string column, int id) =>
             Convert.ToString(Site.Sql($"SELECT \"{column}\" FROM \"{table}\" WHERE \"{key}\" = @p0", id), CultureInfo.InvariantCulture);
 
@@ -162,23 +159,16 @@ namespace Calvoro.Tests
         {
             var site = new Site();
             Sync(site, 2);
-            if (Site.Sql("SELECT 1 FROM \"Users\" WHERE \"ID\" = 2") == null)
-            {
-                var quota = Site.Sql("INSERT INTO \"PlanQuotas\" (\"PlanQuotaValue\", \"PlanQuotaInterval\", \"SetupCost\", \"PlanNamesID\", \"PlanNamesDetailID\") VALUES (12, 'Months', 0, 101, 201) RETURNING \"PlanQuotaID\"");
-                Site.Sql("INSERT INTO \"Users\" (\"ID\", \"Title\", \"FirstName\", \"LastName\", \"MobileNumber\", \"Email\", \"UserTypeID\", \"ServiceAddress\", \"ServicePhoneNumber\", \"PlanNamesDetailID\", \"PlanQuotaID\")"
-                    + " VALUES (2, 'Mr', 'Two', 'Whmcs', '0400000002', @p0, 1, '2 Test St', '0299990002', 201, @p1) ON CONFLICT DO NOTHING", "whmcs.user2." + Guid.NewGuid().ToString("N") + "@example.com", quota);
-                Site.Sql("SELECT setval('\"Users_ID_seq\"', GREATEST((SELECT last_value FROM \"Users_ID_seq\"), 2))");
-                var extra = Site.Sql("INSERT INTO \"ExtraPlanQuotas\" (\"ExtraPlanQuotaValue\", \"ExtraPlanQuotaInterval\", \"ExtraSetupCost\", \"SubExtrasID\", \"SubExtrasDetailID\") VALUES (6, 'Months', 0, 102, 203) RETURNING \"ExtraPlanQuotaID\"");
-                Site.Sql("INSERT INTO \"SubExtrasDetailAssignToUsers\" (\"SubExtrasDetailID\", \"UserID\") VALUES (203, 2)");
-                Site.Sql("INSERT INTO \"ExtraPlanQuotaAssigntoUsers\" (\"ExtraPlanQuotaID\", \"UserID\", \"SubExtrasDetailID\") VALUES (@p0, 2, 203)", extra);
-            }
-            // User 2's plan, then its extras by id, each with its quota months.
-            var expected = ((string)Site.Sql("SELECT string_agg(p || ':' || m, ',' ORDER BY o, p) FROM ("
-                + " SELECT 0 o, u.\"PlanNamesDetailID\" p, coalesce(q.\"PlanQuotaValue\", 0) m FROM \"Users\" u LEFT JOIN \"PlanQuotas\" q ON q.\"PlanQuotaID\" = u.\"PlanQuotaID\" WHERE u.\"ID\" = 2"
-                + " UNION ALL SELECT 1, a.\"SubExtrasDetailID\", e.\"ExtraPlanQuotaValue\" FROM \"SubExtrasDetailAssignToUsers\" a"
-                + " JOIN \"ExtraPlanQuotaAssigntoUsers\" eu ON eu.\"UserID\" = a.\"UserID\" AND eu.\"SubExtrasDetailID\" = a.\"SubExtrasDetailID\""
-                + " JOIN \"ExtraPlanQuotas\" e ON e.\"ExtraPlanQuotaID\" = eu.\"ExtraPlanQuotaID\" WHERE a.\"UserID\" = 2) t"))
-                .Split(',').Select((pm, i) => $"&pid[{i + 1}]={pm.Split(':')[0]}&billingcycle[{i + 1}]={Cycles.GetValueOrDefault(pm.Split(':')[1], "monthly")}");
+            // User 2 (made here, or another test's user made over): plan 201 for 12 months, extra 203 for 6.
+            var quota = Site.Sql("INSERT INTO \"PlanQuotas\" (\"PlanQuotaValue\", \"PlanQuotaInterval\", \"SetupCost\", \"PlanNamesID\", \"PlanNamesDetailID\") VALUES (12, 'Months', 0, 101, 201) RETURNING \"PlanQuotaID\"");
+            Site.Sql("INSERT INTO \"Users\" (\"ID\", \"Title\", \"FirstName\", \"LastName\", \"MobileNumber\", \"Email\", \"UserTypeID\", \"ServiceAddress\", \"ServicePhoneNumber\", \"PlanNamesDetailID\", \"PlanQuotaID\")"
+                + " VALUES (2, 'Mr', 'Two', 'Whmcs', '0400000002', @p0, 1, '2 Test St', '0299990002', 201, @p1) ON CONFLICT (\"ID\") DO UPDATE SET \"MobileNumber\" = '0400000002', \"ServicePhoneNumber\" = '0299990002', \"PlanNamesDetailID\" = 201, \"PlanQuotaID\" = @p1",
+                "whmcs.user2." + Guid.NewGuid().ToString("N") + "@example.com", quota);
+            Site.Sql("SELECT setval('\"Users_ID_seq\"', GREATEST((SELECT last_value FROM \"Users_ID_seq\"), 2))");
+            Site.Sql("DELETE FROM \"ExtraPlanQuotaAssigntoUsers\" WHERE \"UserID\" = 2; DELETE FROM \"SubExtrasDetailAssignToUsers\" WHERE \"UserID\" = 2");
+            var extra = Site.Sql("INSERT INTO \"ExtraPlanQuotas\" (\"ExtraPlanQuotaValue\", \"ExtraPlanQuotaInterval\", \"ExtraSetupCost\", \"SubExtrasID\", \"SubExtrasDetailID\") VALUES (6, 'Months', 0, 102, 203) RETURNING \"ExtraPlanQuotaID\"");
+            Site.Sql("INSERT INTO \"SubExtrasDetailAssignToUsers\" (\"SubExtrasDetailID\", \"UserID\") VALUES (203, 2)");
+            Site.Sql("INSERT INTO \"ExtraPlanQuotaAssigntoUsers\" (\"ExtraPlanQuotaID\", \"UserID\", \"SubExtrasDetailID\") VALUES (@p0, 2, 203)", extra);
             var email = (string)Site.Sql("SELECT \"Email\" FROM \"Users\" WHERE \"ID\" = 2");
             int before = Site.WhmcsCalls().Count;
 
@@ -187,7 +177,7 @@ namespace Calvoro.Tests
             var calls = Calls().Skip(before).ToList();
             var id = calls.First(c => c.Action == "addcontact" && c["email"] == email)["clientid"];
             Assert.Contains(calls, c => c.Action == "addclient" && c["email"] == email);
-            Assert.Equal("username=calvoro&password=calvoro&action=addorder&clientid=" + id + "&paymentmethod=paypal" + string.Concat(expected),
+            Assert.Equal("username=calvoro&password=calvoro&action=addorder&clientid=" + id + "&paymentmethod=paypal&pid[1]=201&billingcycle[1]=annually&pid[2]=203&billingcycle[2]=semiannually",
                 calls.First(c => c.Action == "addorder" && c["clientid"] == id).Form);
         }
     }
