@@ -88,11 +88,19 @@ namespace Calvoro.Controllers
             model.ID = id;
             model.Name = user.FirstName + " " + user.LastName;
             model.ServicePhoneNumber = user.ServicePhoneNumber;
-            model.PlanDetailName = db.PlanNamesDetails.Where(p => p.PlanNamesDetailID == user.PlanNamesDetailID).Select(p => p.PlanDetailName).SingleOrDefault();
-            model.Price = db.PlanNamesDetails.Where(p => p.PlanNamesDetailID == user.PlanNamesDetailID).Select(p => p.Price).SingleOrDefault();
-            model.PlanQuotaValue = db.PlanQuotas.Where(q => q.PlanQuotaID == user.PlanQuotaID).Select(q => q.PlanQuotaValue).SingleOrDefault();
-            model.PlanQuotaInterval = db.PlanQuotas.Where(q => q.PlanQuotaID == user.PlanQuotaID).Select(q => q.PlanQuotaInterval).SingleOrDefault();
-            model.SetupCost = db.PlanQuotas.Where(q => q.PlanQuotaID == user.PlanQuotaID).Select(q => q.SetupCost).SingleOrDefault();
+            PlanNamesDetail plan = db.PlanNamesDetails.Where(p => p.PlanNamesDetailID == user.PlanNamesDetailID).SingleOrDefault();
+            if (plan != null)
+            {
+                model.PlanDetailName = plan.PlanDetailName;
+                model.Price = plan.Price;
+            }
+            PlanQuota quota = db.PlanQuotas.Where(q => q.PlanQuotaID == user.PlanQuotaID).SingleOrDefault();
+            if (quota != null)
+            {
+                model.PlanQuotaValue = quota.PlanQuotaValue;
+                model.PlanQuotaInterval = quota.PlanQuotaInterval;
+                model.SetupCost = quota.SetupCost;
+            }
 
             var extraQuotas = (from EQA in db.ExtraPlanQuotaAssigntoUsers
                                join EQ in db.ExtraPlanQuotas on EQA.ExtraPlanQuotaID equals EQ.ExtraPlanQuotaID
