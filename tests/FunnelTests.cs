@@ -112,6 +112,26 @@ namespace Calvoro.Tests
         }
 
         [Fact]
+        public void CustomerWithoutMobileNumberCompletesTheAgreement()
+        {
+            string tag = Tag(), email = tag + "@example.test";
+            var provider = Site.Sql("INSERT INTO \"AdslProviders\" (\"ADSLName\") VALUES ('Prov' || @p0) RETURNING \"ADSLProviderID\"", tag);
+            var site = new Site();
+            var signedUp = Location(site.Post("/signUp/Signup", ("Title", "mr"), ("FirstName", "No"), ("LastName", "Mobile"), ("Email", email), ("MobileNumber", ""),
+                ("ServicePhoneNumber", "0299997777"), ("ServiceAddress", "3 Test St"), ("UserName", "u" + tag), ("ADSLprovider", provider.ToString()), ("UserTypeID", "1")));
+            long user = long.Parse(signedUp.Split('/').Last());
+
+            Assert.Equal("/signUp/ValidUser/" + user, Location(site.Post("/signUp/Agreement/" + user, ("ID", user.ToString()), ("Agreementcheck", "true"))));
+            Assert.Equal(true, Site.Sql("SELECT \"CompleteRegistered\" FROM \"Users\" WHERE \"ID\" = @p0", user));
+            Assert.Contains(Site.MailsTo(email), m => m.Contains("Subject: Calvoro Registration"));
+            var calls = Site.WhmcsCalls().Where(c => c.Contains(email)).ToList();
+            Assert.Equal(2, calls.Count);
+            Assert.All(calls, c => Assert.Contains("[\"phonenumber\",\"\"]", c));
+            var client = Regex.Match(calls[1], "\\[\"clientid\",\"(\\d+)\"\\]").Groups[1].Value;
+            Assert.Contains(Site.WhmcsCalls(), c => c.Contains("\"action\":\"addorder\"") && c.Contains("[\"clientid\",\"" + client + "\"]"));
+        }
+
+        [Fact]
         public void OrderPagesSendAUserWithoutSessionToSignupAndRefuseAnUnknownOne()
         {
             string tag = Tag();

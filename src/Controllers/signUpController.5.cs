@@ -54,7 +54,7 @@ namespace Calvoro.Controllers
             content.Add("state", "");
             content.Add("postcode", "");
             content.Add("country", "");
-            content.Add("phonenumber", values.MobileNumber.ToString());
+            content.Add("phonenumber", values.MobileNumber ?? "");
             content.Add("password2", values.Password);
             content.Add("datecreated", values.RegisterDateTime.ToString());
             content.Add("ip", values.IPAddress);
@@ -84,7 +84,7 @@ namespace Calvoro.Controllers
                 fields.Add("lastname", values.LastName);
                 fields.Add("email", values.Email);
                 fields.Add("address1", values.ServiceAddress);
-                fields.Add("phonenumber", values.MobileNumber.ToString());
+                fields.Add("phonenumber", values.MobileNumber ?? "");
                 fields.Add("password2", values.Password);
                 var responseContact = client.UploadValues(path, fields);
             }

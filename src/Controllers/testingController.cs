@@ -55,12 +55,12 @@ namespace Calvoro.Controllers
             values4.Add("companyname", "");
             values4.Add("email", signupmodel.Email);
             values4.Add("address1", signupmodel.ServiceAddress);
-            values4.Add("customfield[1]", signupmodel.ServicePhoneNumber.ToString());
+            values4.Add("customfield[1]", signupmodel.ServicePhoneNumber ?? "");
             values4.Add("city", "");
             values4.Add("state", "");
             values4.Add("postcode", "");
             values4.Add("country", "");
-            values4.Add("phonenumber", signupmodel.MobileNumber.ToString());
+            values4.Add("phonenumber", signupmodel.MobileNumber ?? "");
             values4.Add("password2", signupmodel.Password);
             values4.Add("datecreated", signupmodel.RegisterDateTime.ToString());
             values4.Add("ip", signupmodel.IPAddress);
@@ -90,7 +90,7 @@ namespace Calvoro.Controllers
                 values5.Add("lastname", signupmodel.LastName);
                 values5.Add("email", signupmodel.Email);
                 values5.Add("address1", signupmodel.ServiceAddress);
-                values5.Add("phonenumber", signupmodel.MobileNumber.ToString());
+                values5.Add("phonenumber", signupmodel.MobileNumber ?? "");
                 values5.Add("password2", signupmodel.Password);
                 var response5 = client.UploadValues(path, values5);
             }
