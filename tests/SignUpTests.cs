@@ -56,6 +56,22 @@ namespace Calvoro.Tests
         }
 
         [Fact]
+        public void SignUpRefusesATakenUserNameOrEmail()
+        {
+            string tag = Tag(), email = tag + "@example.test";
+            var adsl = Site.Sql("INSERT INTO \"AdslProviders\" (\"ADSLName\") VALUES (@p0) RETURNING \"ADSLProviderID\"", tag);
+            var site = new Site();
+            HttpResponseMessage SignUp(string userName, string address) => site.Post("/signUp/Signup", ("Title", "mr"), ("FirstName", "Sam"), ("LastName", tag), ("Email", address),
+                ("ServicePhoneNumber", "0299998888"), ("ServiceAddress", "2 Test St"), ("UserName", userName), ("ADSLprovider", adsl.ToString()), ("UserTypeID", "1"));
+            Assert.Equal(HttpStatusCode.Found, SignUp(tag, email).StatusCode);
+
+            // The same browser still holds the first user's ckUserID.
+            Assert.Contains("UserName already taken!", Text(SignUp(tag, "other" + email)));
+            Assert.Contains("Email already taken!", Text(SignUp("other" + tag, email)));
+            Assert.Equal(1L, Site.Sql("SELECT count(*) FROM \"Users\" WHERE \"LastName\" = @p0", tag));
+        }
+
+        [Fact]
         public void SignInOpensTheSessionOnlyForTheRightPassword()
         {
             string tag = Tag();

@@ -20,6 +20,18 @@ namespace Calvoro.Controllers
             ModelState.Remove("Password");
             ModelState.Remove("PlanNamesID");
             ModelState.Remove("SelectedTitleItem");
+            // A new user is not the one in ckUserID, whose own user name and e-mail the checks let pass; an empty value is not taken.
+            Request.Cookies.Remove("ckUserID");
+            object userNameTaken = string.IsNullOrEmpty(modelsignup.UserName) ? true : ValidateUserName(modelsignup.UserName).Data;
+            if (userNameTaken is string)
+            {
+                ModelState.AddModelError("UserName", userNameTaken.ToString());
+            }
+            object emailTaken = string.IsNullOrEmpty(modelsignup.Email) ? true : ValidateContactEmailAddress(modelsignup.Email).Data;
+            if (emailTaken is string)
+            {
+                ModelState.AddModelError("Email", emailTaken.ToString());
+            }
             if (!ModelState.IsValid)
             {
                 return View("Signup", signupLists(modelsignup));
