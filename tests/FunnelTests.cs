@@ -112,6 +112,26 @@ namespace Calvoro.Tests
         }
 
         [Fact]
+        public void PlanChosenOnThePlanPagesSetsTheFamilyOfTheOrderPages()
+        {
+            string tag = Tag();
+            int key = Random.Shared.Next(100_000_000, int.MaxValue - 10);
+            long user = NewUser(tag, "pw" + tag);
+            Site.Sql("INSERT INTO \"PlanNamesDetails\" (\"PlanNamesDetailID\", \"PlanDetailName\", \"Price\", \"PlanNamesID\", \"PlanDetailQuota\", \"VisiblePublic\") VALUES (@p0, 'Nbn' || @p2, 60.00, 14, '100GB', true), (@p1, 'Res' || @p2, 20.00, 1, '50GB', true)", key, key + 1, tag);
+            var site = SignedIn(tag, "pw" + tag);
+            Assert.Contains("<a href=\"/signUp/Signup\" onclick=\"document.cookie = 'MainCookie=14|14; path=/';\">Sign up</a>", site.GetText("/services/NBN/" + key));
+
+            site.Cookies.Add(new Uri(Site.Url), new Cookie("MainCookie", "14|14"));
+            var configuration = site.GetText("/signUp/Configuration/" + user);
+            Assert.Contains("<h3>NBN Fibre 25M Download</h3>", configuration);
+            Assert.Contains("value=\"" + key + "\" /> Nbn" + tag, configuration);
+            Assert.DoesNotContain("Res" + tag, configuration);
+            var availability = site.GetText("/signUp/Availability/" + user);
+            Assert.DoesNotContain("<li>NBN Fibre 25M Download</li>", availability);
+            Assert.Contains("<li>NBN Fibre 12M Download</li>", availability);
+        }
+
+        [Fact]
         public void CustomerWithoutMobileNumberCompletesTheAgreement()
         {
             string tag = Tag(), email = tag + "@example.test";
