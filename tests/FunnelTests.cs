@@ -54,8 +54,8 @@ namespace Calvoro.Tests
             var configuration = site.GetText("/signUp/Configuration/" + user);
             Assert.Contains("<option value=\"2\">Business</option>", configuration);
             Assert.Contains("value=\"" + key + "\" /> Plan" + tag, configuration);
-            Assert.Contains("<li>" + key + ": VoipDetail 5.25 (extra " + key + ")</li>", configuration);
-            Assert.Contains("<li>" + (key + 1) + ": ModemDetail 7.00 (hardware " + (key + 1) + ")</li>", configuration);
+            Assert.Contains("<option value=\"" + key + "\">VoipDetail 5.25</option>", configuration);
+            Assert.Contains("ModemDetail 7.00 <input type=\"number\" min=\"0\" data-detail=\"" + (key + 1) + "\"", configuration);
             Assert.Contains("\"PlanQuotaID\":" + quota + ",", site.GetText("/signUp/changeMainQuotawithSubPlanID/" + key));
             Assert.Contains("\"ExtraPlanQuotaID\":" + extraQuota + ",", site.GetText("/signUp/changeExtrasMainQuota/" + key));
 
