@@ -117,7 +117,7 @@ namespace Calvoro.Tests
             string tag = Tag();
             int key = Random.Shared.Next(100_000_000, int.MaxValue - 10);
             long user = NewUser(tag, "pw" + tag);
-            Site.Sql("INSERT INTO \"PlanNamesDetails\" (\"PlanNamesDetailID\", \"PlanDetailName\", \"Price\", \"PlanNamesID\", \"PlanDetailQuota\", \"VisiblePublic\") VALUES (@p0, 'Nbn' || @p2, 60.00, 14, '100GB', true), (@p1, 'Res' || @p2, 20.00, 1, '50GB', true)", key, key + 1, tag);
+            Site.Sql("INSERT INTO \"PlanNamesDetails\" (\"PlanNamesDetailID\", \"PlanDetailName\", \"Price\", \"PlanNamesID\", \"PlanDetailQuota\", \"VisiblePublic\") VALUES (@p0, 'Nbn' || @p2, 60.00, 14, '100GB', true), (@p1, 'Res' || @p2, 25.00, 1, '50GB', true)", key, key + 1, tag);
             var site = SignedIn(tag, "pw" + tag);
             Assert.Contains("<a href=\"/signUp/Signup\" onclick=\"document.cookie = 'MainCookie=14|14; path=/';\">Sign up</a>", site.GetText("/services/NBN/" + key));
 
