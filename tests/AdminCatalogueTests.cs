@@ -58,9 +58,11 @@ namespace Calvoro.Tests
             return page;
         }
 
-        static string Delete(Site site, string path)
+        /// <summary>Deletes as the list's Delete button does (a GET of the address deletes nothing); answers the list.</summary>
+        static string Delete(Site site, string list, string path)
         {
-            var response = site.Get(path);
+            Assert.Equal(HttpStatusCode.NotFound, site.Get(path).StatusCode);
+            var response = site.Post(path, ("__RequestVerificationToken", Site.Token(site.GetText(list))));
             Assert.Equal(HttpStatusCode.Redirect, response.StatusCode);
             return site.GetText(response.Headers.Location.OriginalString);
         }
@@ -84,7 +86,7 @@ namespace Calvoro.Tests
             Assert.Contains("\"SubHardwareName\":\"" + name + "b\",\"SubHardwareDetail\":\"ADSL2+\",\"SubHardwarePrice\":12.50,\"HardwareID\":1,\"Agreement\":\"<ul class='agree'><li>24 months</li></ul>\",\"VisiblePublic\":true", row);
 
             Assert.Contains(name + "b", Search(site, "/Admin/subHardware", name));
-            Assert.Contains("subHardware Deleted successfully", Delete(site, "/Admin/DeletesubHardware/" + id));
+            Assert.Contains("subHardware Deleted successfully", Delete(site, "/Admin/subHardware", "/Admin/DeletesubHardware/" + id));
             Assert.Null(Row("SubHardwares", "SubHardwareID", id));
         }
 
@@ -105,7 +107,7 @@ namespace Calvoro.Tests
                 Row("SubHardwaresDetails", "SubHardwareDetailID", id));
 
             Assert.Contains(name + "b", Search(site, "/Admin/SubHardwareDetails", name));
-            Delete(site, "/Admin/DeleteSubHardwareDetails/" + id);
+            Delete(site, "/Admin/SubHardwareDetails", "/Admin/DeleteSubHardwareDetails/" + id);
             Assert.Null(Row("SubHardwaresDetails", "SubHardwareDetailID", id));
             Site.Sql("DELETE FROM \"SubHardwares\" WHERE \"SubHardwareID\" = @p0", parent);
         }
@@ -126,7 +128,7 @@ namespace Calvoro.Tests
                 Row("SubExtras", "SubExtrasID", id));
 
             Assert.Contains(name + "b", Search(site, "/Admin/subExtra", name));
-            Delete(site, "/Admin/DeletesubExtra/" + id);
+            Delete(site, "/Admin/subExtra", "/Admin/DeletesubExtra/" + id);
             Assert.Null(Row("SubExtras", "SubExtrasID", id));
         }
 
@@ -147,7 +149,7 @@ namespace Calvoro.Tests
                 Row("SubExtrasDetails", "SubExtrasDetailID", id));
 
             Assert.Contains(name + "b", Search(site, "/Admin/SubExtrasDetails", name));
-            Delete(site, "/Admin/DeleteSubExtrasDetails/" + id);
+            Delete(site, "/Admin/SubExtrasDetails", "/Admin/DeleteSubExtrasDetails/" + id);
             Assert.Null(Row("SubExtrasDetails", "SubExtrasDetailID", id));
             Site.Sql("DELETE FROM \"SubExtras\" WHERE \"SubExtrasID\" = @p0", parent);
         }
@@ -169,13 +171,13 @@ namespace Calvoro.Tests
             Assert.Contains("\"ExtraPlanQuotaValue\":100,\"ExtraPlanQuotaInterval\":\"" + interval + "\",\"ExtraSetupCost\":20.00,\"SubExtrasID\":" + parent + ",\"VisiblePublic\":true",
                 Row("ExtraPlanQuotas", "ExtraPlanQuotaID", id));
 
-            Delete(site, "/Admin/DeleteExtraPlanQuota/" + id);
+            Delete(site, "/Admin/ExtraPlanQuota", "/Admin/DeleteExtraPlanQuota/" + id);
             Assert.Null(Row("ExtraPlanQuotas", "ExtraPlanQuotaID", id));
             Site.Sql("DELETE FROM \"SubExtras\" WHERE \"SubExtrasID\" = @p0", parent);
         }
 
         [Fact]
-        public void PlanQuotaIsCreatedEditedAndDeletedWithTheDetailsOfItsPlan()
+        public void PlanQuotaIsCreatedEditedAndDeletedWithTheDetailsOfItsPlanAndAnInvalidOneIsRefused()
         {
             var site = new Site();
             int detail = NewID();
@@ -185,6 +187,11 @@ namespace Calvoro.Tests
             var response = site.Post("/Admin/getDetail", ("ID", "3"));
             Assert.Contains("\"Text\":\"" + detailName + "\",\"Value\":\"" + detail + "\"", Text(response));
             Assert.DoesNotContain(detailName, Text(site.Post("/Admin/getDetail", ("ID", "4"))));
+
+            var invalid = site.Post("/Admin/CreatePlanQuota", ("PlanNamesID", "3"), ("PlanNamesDetailID", detail.ToString()), ("PlanQuotaValue", "many"), ("Comment", comment));
+            Assert.Equal(HttpStatusCode.OK, invalid.StatusCode);
+            Assert.Contains("The value &#39;many&#39; is not valid for PlanQuotaValue.", Text(invalid));
+            Assert.Equal(0L, Site.Sql("SELECT count(*) FROM \"PlanQuotas\" WHERE \"Comment\" = @p0", comment));
 
             Assert.Contains(comment, Submit(site, "/Admin/CreatePlanQuota", ("PlanNamesID", "3"), ("PlanNamesDetailID", detail.ToString()),
                 ("PlanQuotaValue", "100"), ("PlanQuotaInterval", "Month"), ("SetupCost", "0.00"), ("EarlyExitFee", "79.00"), ("Comment", comment)));
@@ -196,13 +203,13 @@ namespace Calvoro.Tests
             Assert.Contains("\"PlanQuotaValue\":200,\"PlanQuotaInterval\":\"Month\",\"SetupCost\":0.00,\"PlanNamesID\":3,\"VisiblePublic\":true,\"PlanNamesDetailID\":" + detail + ",\"EarlyExitFee\":79.00,\"Comment\":\"" + comment + "\"",
                 Row("PlanQuotas", "PlanQuotaID", id));
 
-            Delete(site, "/Admin/DeletePlanQuota/" + id);
+            Delete(site, "/Admin/PlanQuota", "/Admin/DeletePlanQuota/" + id);
             Assert.Null(Row("PlanQuotas", "PlanQuotaID", id));
             Site.Sql("DELETE FROM \"PlanNamesDetails\" WHERE \"PlanNamesDetailID\" = @p0", detail);
         }
 
         [Fact]
-        public void AdslProviderIsCreatedEditedSearchedAndDeletedAndABlankNameIsNotSaved()
+        public void AdslProviderIsCreatedEditedSearchedAndDeletedAndABlankNameIsRefused()
         {
             var site = new Site();
             var name = Unique("Provider");
@@ -213,10 +220,12 @@ namespace Calvoro.Tests
             Assert.Contains("\"ADSLName\":\"" + name + "b\"", Row("AdslProviders", "ADSLProviderID", id));
 
             Assert.Contains(name + "b", Search(site, "/Admin/AdslProvider", name));
-            Delete(site, "/Admin/DeleteAdslProvider/" + id);
+            Delete(site, "/Admin/AdslProvider", "/Admin/DeleteAdslProvider/" + id);
             Assert.Null(Row("AdslProviders", "ADSLProviderID", id));
 
-            Submit(site, "/Admin/CreateAdslProvider", ("ADSLName", " "));
+            var blank = site.Post("/Admin/CreateAdslProvider", ("ADSLName", " "));
+            Assert.Equal(HttpStatusCode.OK, blank.StatusCode);
+            Assert.Contains("The Plan Name field is required.", Text(blank));
             Assert.Equal(0L, Site.Sql("SELECT count(*) FROM \"AdslProviders\" WHERE trim(\"ADSLName\") = ''"));
         }
     }

@@ -152,7 +152,7 @@ namespace Calvoro.Tests
         }
 
         [Fact]
-        public void OrderPagesSendAUserWithoutSessionToSignupAndRefuseAnUnknownOne()
+        public void OrderPagesSendAUserWithoutSessionToSignupAndRefuseAnUnknownOneOrAnotherUsersSession()
         {
             string tag = Tag();
             long user = NewUser(tag, "pw" + tag);
@@ -164,6 +164,20 @@ namespace Calvoro.Tests
             }
             Assert.Equal("/signUp/Signup/" + user, Location(site.Post("/signUp/Agreement/" + user, ("ID", user.ToString()), ("Agreementcheck", "true"))));
             Assert.Null(Site.Sql("SELECT \"CompleteRegistered\" FROM \"Users\" WHERE \"ID\" = @p0", user));
+
+            // Another user's session neither reads this user's status nor changes its provider or details.
+            string otherTag = Tag();
+            long other = NewUser(otherTag, "pw" + otherTag);
+            var otherSite = SignedIn(otherTag, "pw" + otherTag);
+            var provider = Site.Sql("INSERT INTO \"AdslProviders\" (\"ADSLName\") VALUES ('Prov' || @p0) RETURNING \"ADSLProviderID\"", tag);
+            Assert.Contains("<h2>Access Denied</h2>", site.GetText("/signUp/ValidUser/" + user));
+            Assert.Contains("<h2>Access Denied</h2>", otherSite.GetText("/signUp/ValidUser/" + user));
+            Assert.Equal("0", otherSite.Post("/signUp/UpdateAvailability", ("ID", user.ToString()), ("ADSLProvider", provider.ToString()), ("ADSLProviderOther", "Other")).Content.ReadAsStringAsync().Result);
+            var token = Site.Token(otherSite.GetText("/signUp/Configuration/" + other));
+            Assert.Contains("<h2>Access Denied</h2>", otherSite.Post("/signUp/ConfigurationUpdateUsers", ("__RequestVerificationToken", token), ("ID", user.ToString()),
+                ("SelectedTitleItem", "dr"), ("FirstName", "Fun" + tag), ("LastName", "Changed"), ("Email", tag + "@example.test"), ("ServicePhoneNumber", "0299999999"),
+                ("ServiceAddress", "2 New St"), ("UserName", "user" + tag), ("UserTypeID", "1"), ("ADSLprovider", provider.ToString())).Content.ReadAsStringAsync().Result);
+            Assert.Equal("Nel", Site.Sql("SELECT concat_ws('|', \"LastName\", \"ADSLprovider\", \"ADSLproviderOther\") FROM \"Users\" WHERE \"ID\" = @p0", user));
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -26,16 +27,17 @@ namespace Calvoro.Tests
         }
 
         [Fact]
-        public void FamilyPlansListCheapestFirstAndDetailShowsPublicQuotasSmallestFirst()
+        public void FamilyPlansListCheapestFirstAndDetailShowsPublicQuotasSmallestFirstAndHiddenPlansAreNotFound()
         {
             var families = new (string Action, int Family)[] { ("NakedDSL", 4), ("NationalADSL2", 3), ("TransACTResidential", 1), ("TransACTBusiness", 2), ("RegionalADSL", 5) };
             var tag = Tag();
             var cheap = new Dictionary<int, int>();
+            var hidden = new Dictionary<int, int>();
             foreach (var (action, family) in families)
             {
                 Plan("Dear" + family + tag, 30.00m, family);
                 cheap[family] = Plan("Cheap" + family + tag, 20.00m, family);
-                Plan("Hidden" + family + tag, 10.00m, family, false);
+                hidden[family] = Plan("Hidden" + family + tag, 10.00m, family, false);
                 Quota(200, family, cheap[family], "Big" + tag);
                 Quota(100, family, cheap[family], "Small" + tag);
                 Quota(50, family, cheap[family], "HiddenQuota" + tag, false);
@@ -54,17 +56,18 @@ namespace Calvoro.Tests
                 InOrder(detail, "Cheap" + family + tag, "50GB", "20.00", "<td>100</td>", "Month", "15.00", "99.00", "Small" + tag, "<td>200</td>", "Big" + tag);
                 Assert.DoesNotContain("HiddenQuota" + tag, detail);
                 Assert.DoesNotContain("OtherFamily" + tag, detail);
+                Assert.Equal(HttpStatusCode.NotFound, site.Get("/services/" + action + "/" + hidden[family]).StatusCode);
             }
         }
 
         [Fact]
-        public void NbnListsItsFourFamiliesWithTheirPlansAndDetailShowsPublicQuotas()
+        public void NbnListsItsFourFamiliesWithTheirPlansAndDetailShowsPublicQuotasAndAHiddenPlanIsNotFound()
         {
             var tag = Tag();
             Plan("Dear14" + tag, 80.00m, 14);
             int cheap = Plan("Cheap14" + tag, 60.00m, 14);
             Plan("Only13" + tag, 70.00m, 13);
-            Plan("Hidden15" + tag, 10.00m, 15, false);
+            int hidden = Plan("Hidden15" + tag, 10.00m, 15, false);
             Plan("Regional" + tag, 10.00m, 5);
             Quota(200, 14, cheap, "Big" + tag);
             Quota(100, null, cheap, "Small" + tag);
@@ -80,6 +83,7 @@ namespace Calvoro.Tests
             var detail = site.GetText("/services/NBN/" + cheap);
             InOrder(detail, "Cheap14" + tag, "60.00", "<td>100</td>", "Small" + tag, "<td>200</td>", "Big" + tag);
             Assert.DoesNotContain("HiddenQuota" + tag, detail);
+            Assert.Equal(HttpStatusCode.NotFound, site.Get("/services/NBN/" + hidden).StatusCode);
         }
 
         [Fact]

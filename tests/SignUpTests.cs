@@ -130,6 +130,7 @@ namespace Calvoro.Tests
             Assert.Equal("\"UserName already taken!\"", Check("ValidateUserName", "UserName=" + tag));
             Assert.Equal("true", Check("ValidateContactEmailAddress", "Email=new" + tag + "@example.test"));
             Assert.Equal("\"Email already taken!\"", Check("ValidateContactEmailAddress", "Email=" + tag + "@example.test"));
+            Assert.Equal("1", Check("CheckvalidationUsername", "matchValue=abcdef"));
 
             // With the user's own ID in ckUserID, its own email and username are not taken.
             Cookie(site, id);

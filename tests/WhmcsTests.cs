@@ -25,6 +25,7 @@ namespace Calvoro.Tests
             ("PlanNamesDetails", "PlanNamesDetailID", "PlanNamesID", 207, "106"),
             ("SubExtrasDetails", "SubExtrasDetailID", "SubExtrasID", 203, "102"),
             ("SubExtrasDetails", "SubExtrasDetailID", "SubExtrasID", 204, "103"),
+            ("SubExtrasDetails", "SubExtrasDetailID", "SubExtrasID", 209, "102"),
             ("SubHardwaresDetails", "SubHardwareDetailID", "SubHardwareID", 205, "104"),
             ("SubHardwaresDetails", "SubHardwareDetailID", "SubHardwareID", 206, "105"),
         };
@@ -89,30 +90,41 @@ namespace Calvoro.Tests
             foreach (var row in Prices) Assert.Equal(row.Value, Value(row.Table, row.Key, row.Column, row.ID));
         }
 
+        static readonly string Run = Path.Combine(Site.Root, ".run");
+
+        static void StopStandIn()
+        {
+            var standIn = Process.GetProcessById(int.Parse(File.ReadAllText(Path.Combine(Run, "whmcs.pid")).Trim()));
+            standIn.Kill();
+            standIn.WaitForExit();
+        }
+
+        /// <summary>Starts the stand-in as run.sh starts it, with that API password.</summary>
+        static void StartStandIn(string password)
+        {
+            var start = new ProcessStartInfo("bash") { WorkingDirectory = Site.Root };
+            start.ArgumentList.Add("-c");
+            start.ArgumentList.Add($"nohup dotnet \"{Site.Root}/stubs/Whmcs/bin/Debug/net10.0/WhmcsStandIn.dll\" 8081 calvoro {password} \"{Run}/whmcs-calls.jsonl\" >\"{Run}/whmcs.log\" 2>&1 </dev/null & echo $! >\"{Run}/whmcs.pid\"");
+            Process.Start(start).WaitForExit();
+            for (int i = 0; ; i++)
+            {
+                try { new TcpClient("127.0.0.1", 8081).Dispose(); break; }
+                catch (SocketException) when (i < 60) { Thread.Sleep(500); }
+            }
+        }
+
         [Fact]
         public void SyncsAnswerMinusOneWhenTheStandInIsStopped()
         {
             var site = new Site();
-            var run = Path.Combine(Site.Root, ".run");
-            var standIn = Process.GetProcessById(int.Parse(File.ReadAllText(Path.Combine(run, "whmcs.pid")).Trim()));
-            standIn.Kill();
-            standIn.WaitForExit();
+            StopStandIn();
             try
             {
                 foreach (var sync in Syncs) Assert.Equal("-1", site.GetText("/Admin/" + sync));
             }
             finally
             {
-                // Started again as run.sh starts it.
-                var start = new ProcessStartInfo("bash") { WorkingDirectory = Site.Root };
-                start.ArgumentList.Add("-c");
-                start.ArgumentList.Add($"nohup dotnet \"{Site.Root}/stubs/Whmcs/bin/Debug/net10.0/WhmcsStandIn.dll\" 8081 calvoro calvoro \"{run}/whmcs-calls.jsonl\" >\"{run}/whmcs.log\" 2>&1 </dev/null & echo $! >\"{run}/whmcs.pid\"");
-                Process.Start(start).WaitForExit();
-                for (int i = 0; ; i++)
-                {
-                    try { new TcpClient("127.0.0.1", 8081).Dispose(); break; }
-                    catch (SocketException) when (i < 60) { Thread.Sleep(500); }
-                }
+                StartStandIn("calvoro");
             }
         }
 
@@ -152,6 +164,29 @@ namespace Calvoro.Tests
             Assert.Equal("username=calvoro&password=calvoro&action=addorder&clientid=" + id + "&paymentmethod=eway&pid[1]=202&billingcycle[1]=monthly"
                 + "&pid[2]=203&billingcycle[2]=monthly&pid[3]=204&billingcycle[3]=monthly&pid[4]=205&billingcycle[4]=onetime&pid[5]=206&billingcycle[5]=onetime",
                 calls.Skip(client).First(c => c.Action == "addorder" && c["clientid"] == id).Form);
+        }
+
+        [Fact]
+        public void InsertValuesIntoWhmcsPostsNoContactOrOrderAfterAnErrorReply()
+        {
+            var site = new Site();
+            var email = "whmcs." + Guid.NewGuid().ToString("N") + "@example.com";
+            var user = Site.Sql("INSERT INTO \"Users\" (\"Title\", \"FirstName\", \"LastName\", \"Email\", \"UserTypeID\", \"ServiceAddress\", \"Password\")"
+                + " VALUES ('Ms', 'Err', 'Whmcs', @p0, 1, '1 Test St', 'secret') RETURNING \"ID\"", email);
+            int before = Site.WhmcsCalls().Count;
+            // The stand-in now answers every call "result=error;message=Authentication Failed;".
+            StopStandIn();
+            StartStandIn("other");
+            try
+            {
+                site.GetText("/signUp/InsertValuesIntoWHMCS?userID=" + user);
+            }
+            finally
+            {
+                StopStandIn();
+                StartStandIn("calvoro");
+            }
+            Assert.Equal(new[] { "addclient" }, Calls().Skip(before).Select(c => c.Action));
         }
 
         [Fact]

@@ -39,6 +39,10 @@ namespace Calvoro.Controllers
                 db.AddToPlanQuotas(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return CreatePlanQuota();
+            }
             TempData["message"] = "PlanQuota saved successfully";
             return RedirectToAction("PlanQuota");
         }
@@ -70,9 +74,15 @@ namespace Calvoro.Controllers
                 db.PlanQuotas.ApplyCurrentValues(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return EditPlanQuota(model.PlanQuotaID);
+            }
             TempData["message"] = "PlanQuota updated successfully";
             return RedirectToAction("PlanQuota");
         }
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeletePlanQuota(int id)
         {
             PlanQuota objModel = (from e in db.PlanQuotas where e.PlanQuotaID == id select e).First();
@@ -120,6 +130,10 @@ namespace Calvoro.Controllers
                 db.SaveChanges();
 
             }
+            else
+            {
+                return CreateSubExtrasDetails();
+            }
             TempData["message"] = "SubExtrasDetails saved successfully";
 
 
@@ -150,11 +164,17 @@ namespace Calvoro.Controllers
                 db.SubExtrasDetails.ApplyCurrentValues(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return EditSubExtrasDetails(model.SubExtrasDetailID);
+            }
             TempData["message"] = "SubExtrasDetails updated successfully";
             return RedirectToAction("SubExtrasDetails");
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteSubExtrasDetails(int id)
         {
             SubExtrasDetail objModel = (from e in db.SubExtrasDetails where e.SubExtrasDetailID == id select e).First();
@@ -196,6 +216,10 @@ namespace Calvoro.Controllers
                 db.SaveChanges();
                 
             }
+            else
+            {
+                return CreateAdslProvider();
+            }
             TempData["message"] = "AdslProvider saved successfully";
             return RedirectToAction("AdslProvider");
         }
@@ -223,11 +247,17 @@ namespace Calvoro.Controllers
                 db.SaveChanges();
 
             }
+            else
+            {
+                return EditAdslProvider(model.ADSLProviderID);
+            }
             TempData["message"] = "AdslProvider updated successfully";
             return RedirectToAction("AdslProvider");
         }
 
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteAdslProvider(int id)
         {
             AdslProvider objModel = (from e in db.AdslProviders where e.ADSLProviderID == id select e).First();

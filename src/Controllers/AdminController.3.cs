@@ -34,10 +34,9 @@ namespace Calvoro.Controllers
                     data.Add("username", Mainusername);
                     data.Add("password", Mainpassword);
                     data.Add("action", "getproductgroup");
-                    // The response is decoded as ASCII, so any non-ASCII character in a name
-                    // arrives as '?' and is stored that way.
+                    // The response is decoded as UTF-8, so names keep their non-ASCII characters.
                     var response = w.UploadValues(path, data);
-                    s = Encoding.ASCII.GetString(response);
+                    s = Encoding.UTF8.GetString(response);
                 }
                 catch
                 {
@@ -181,7 +180,7 @@ namespace Calvoro.Controllers
                     data.Add("password", Mainpassword);
                     data.Add("action", "getproducts");
                     var response = w.UploadValues(path, data);
-                    s = Encoding.ASCII.GetString(response);
+                    s = Encoding.UTF8.GetString(response);
                 }
                 catch
                 {
@@ -238,12 +237,9 @@ namespace Calvoro.Controllers
                         var CheckApply4 = checkWifi.ToUpper();
                         var CheckApply5 = checkFilter.ToUpper();
                         var CheckApply6 = CheckApply.ToUpper();
-                        // This uses the same name rules as for groups, but it is applied to the
-                        // product's own name, not the group's. A product can therefore be looked
-                        // up under a parent table that does not match where its group was stored,
-                        // and then be skipped.
-                        if ((CheckApply6.Contains(CheckApply1) && (!CheckApply6.Contains(CheckApply3) && !CheckApply6.Contains(CheckApply4) && !CheckApply6.Contains(CheckApply5)))
-                            || (CheckApply6.Contains(CheckApply2) && (!CheckApply6.Contains(CheckApply3) && !CheckApply6.Contains(CheckApply4) && !CheckApply6.Contains(CheckApply5))))
+                        // A product goes where its group was stored by the name rules above, not
+                        // by its own name: under a sub-extra, a sub-hardware or else a plan name.
+                        if (db.SubExtras.Any(_ => _.SubExtrasID == getGID))
                         {
                             var getExtraID = db.SubExtras.Where(_ => _.SubExtrasID == getGID).Select(p => p.SubExtrasID).FirstOrDefault();
                             // A detail is added only when its group ID already exists in the
@@ -265,7 +261,7 @@ namespace Calvoro.Controllers
                             }
 
                         }
-                        else if ((CheckApply6.Contains(CheckApply4) || CheckApply6.Contains(CheckApply5)) && !CheckApply6.Contains(CheckApply3))
+                        else if (db.SubHardwares.Any(_ => _.SubHardwareID == getGID))
                         {
                             var getExtraID = db.SubHardwares.Where(_ => _.SubHardwareID == getGID).Select(p => p.SubHardwareID).FirstOrDefault();
                             if (getExtraID > 0)

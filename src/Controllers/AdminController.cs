@@ -45,6 +45,10 @@ namespace Calvoro.Controllers
                 db.AddToSubHardwares(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return CreatesubHardware();
+            }
             TempData["message"] = "subHardware saved successfully";
             return RedirectToAction("subHardware");
         }
@@ -78,13 +82,19 @@ namespace Calvoro.Controllers
                 db.SubHardwares.ApplyCurrentValues(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return EditSubHardware(model.SubHardwareID);
+            }
             TempData["message"] = "subHardware updated successfully";
             return RedirectToAction("subHardware");
         }
 
         //
-        // GET: /Admin/DeleteSubHardware/5
+        // POST: /Admin/DeleteSubHardware/5
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeletesubHardware(int id)
         {
             var curr = (from e in db.SubHardwares where e.SubHardwareID == id select e).First();
@@ -129,6 +139,10 @@ namespace Calvoro.Controllers
                 db.AddToSubHardwaresDetails(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return CreateSubHardwareDetails();
+            }
             TempData["message"] = "SubHardwareDetails saved successfully";
             return RedirectToAction("SubHardwareDetails");
         }
@@ -159,13 +173,19 @@ namespace Calvoro.Controllers
                 db.SubHardwaresDetails.ApplyCurrentValues(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return EditSubHardwareDetails(model.SubHardwareDetailID);
+            }
             TempData["message"] = "SubHardwareDetails updated successfully";
             return RedirectToAction("SubHardwareDetails");
         }
 
         //
-        // GET: /Admin/DeleteSubHardwareDetails/5
+        // POST: /Admin/DeleteSubHardwareDetails/5
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteSubHardwareDetails(int id)
         {
             var curr = (from e in db.SubHardwaresDetails where e.SubHardwareDetailID == id select e).First();
@@ -212,6 +232,10 @@ namespace Calvoro.Controllers
                 db.AddToSubExtras(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return CreatesubExtra();
+            }
             TempData["message"] = "subExtra saved successfully";
             return RedirectToAction("subExtra");
         }
@@ -243,13 +267,19 @@ namespace Calvoro.Controllers
                 db.SubExtras.ApplyCurrentValues(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return EditSubExtras(model.SubExtrasID);
+            }
             TempData["message"] = "subExtra updated successfully";
             return RedirectToAction("subExtra");
         }
 
         //
-        // GET: /Admin/DeletesubExtra/5
+        // POST: /Admin/DeletesubExtra/5
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeletesubExtra(int id)
         {
             var curr = (from e in db.SubExtras where e.SubExtrasID == id select e).First();
@@ -284,6 +314,10 @@ namespace Calvoro.Controllers
                 db.AddToExtraPlanQuotas(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return CreateExtraPlanQuota();
+            }
             TempData["message"] = "ExtraPlanQuota saved successfully";
             return RedirectToAction("ExtraPlanQuota");
         }
@@ -314,13 +348,19 @@ namespace Calvoro.Controllers
                 db.ExtraPlanQuotas.ApplyCurrentValues(model);
                 db.SaveChanges();
             }
+            else
+            {
+                return EditExtraPlanQuota(model.ExtraPlanQuotaID);
+            }
             TempData["message"] = "ExtraPlanQuota updated successfully";
             return RedirectToAction("ExtraPlanQuota");
         }
 
         //
-        // GET: /Admin/DeleteExtraPlanQuota/5
+        // POST: /Admin/DeleteExtraPlanQuota/5
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult DeleteExtraPlanQuota(int id)
         {
             var curr = (from e in db.ExtraPlanQuotas where e.ExtraPlanQuotaID == id select e).First();

@@ -102,6 +102,10 @@ namespace Calvoro.Controllers
                         val = "2";
                     }
                 }
+                else
+                {
+                    val = "4";
+                }
             }
             else
             {
@@ -140,7 +144,10 @@ namespace Calvoro.Controllers
 
         public ActionResult ValidUser(long id)
         {
-
+            if (checkUserValid(id) != 1)
+            {
+                return View("AccessDenied");
+            }
 
             var userStatus = (from p in db.Users where p.ID == id select new OrdersModel
             {

@@ -62,8 +62,8 @@ namespace Calvoro.Controllers
             }
             else
             {
-                // SingleOrDefault yields null when no publicly visible row has this id, and throws
-                // when more than one does. The row is matched on id alone, so an id from another
+                // SingleOrDefault yields null when no publicly visible row has this id, which
+                // answers 404 Not Found, and throws when more than one does. The row is matched on id alone, so an id from another
                 // family still loads here; only the quota query below is limited to family 4.
                 plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
@@ -73,6 +73,11 @@ namespace Calvoro.Controllers
                     Price = e.Price,
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
+
+                if (plandetaildetail == null)
+                {
+                    return this.HttpNotFound();
+                }
 
                 // The literal 4 must equal selectedEnum in the list branch. Quotas are ordered
                 // from the smallest value up, and hidden quotas are left out even when their plan
@@ -118,8 +123,8 @@ namespace Calvoro.Controllers
             }
             else
             {
-                // As in NakedDSL, this is null when no visible row has the id, and the family is
-                // not checked here.
+                // As in NakedDSL, no visible row with the id answers 404, and the family is not
+                // checked here.
                 plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
@@ -128,6 +133,11 @@ namespace Calvoro.Controllers
                     Price = e.Price,
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
+
+                if (plandetaildetail == null)
+                {
+                    return this.HttpNotFound();
+                }
 
                 // The literal 3 must equal selectedEnum above.
                 plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == 3 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
@@ -169,8 +179,8 @@ namespace Calvoro.Controllers
             }
             else
             {
-                // As in NakedDSL, this is null when no visible row has the id, and the family is
-                // not checked here.
+                // As in NakedDSL, no visible row with the id answers 404, and the family is not
+                // checked here.
                 plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
@@ -179,6 +189,11 @@ namespace Calvoro.Controllers
                     Price = e.Price,
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
+
+                if (plandetaildetail == null)
+                {
+                    return this.HttpNotFound();
+                }
 
                 // The literal 1 must equal selectedEnum above.
                 plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == 1 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
@@ -221,8 +236,8 @@ namespace Calvoro.Controllers
             }
             else
             {
-                // As in NakedDSL, this is null when no visible row has the id, and the family is
-                // not checked here.
+                // As in NakedDSL, no visible row with the id answers 404, and the family is not
+                // checked here.
                 plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
@@ -231,6 +246,11 @@ namespace Calvoro.Controllers
                     Price = e.Price,
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
+
+                if (plandetaildetail == null)
+                {
+                    return this.HttpNotFound();
+                }
 
                 // The literal 2 must equal selectedEnum above.
                 plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == 2 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
@@ -272,8 +292,8 @@ namespace Calvoro.Controllers
             }
             else
             {
-                // As in NakedDSL, this is null when no visible row has the id, and the family is
-                // not checked here.
+                // As in NakedDSL, no visible row with the id answers 404, and the family is not
+                // checked here.
                 plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
@@ -282,6 +302,11 @@ namespace Calvoro.Controllers
                     Price = e.Price,
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
+
+                if (plandetaildetail == null)
+                {
+                    return this.HttpNotFound();
+                }
 
                 // The literal 5 must equal selectedEnum above.
                 plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == 5 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
@@ -340,7 +365,7 @@ namespace Calvoro.Controllers
             }
             else
             {
-                // Null when no visible row has the id. Any family is accepted here, as in the
+                // No visible row with the id answers 404. Any family is accepted here, as in the
                 // quota query below.
                 plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
@@ -350,6 +375,11 @@ namespace Calvoro.Controllers
                     Price = e.Price,
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
+
+                if (plandetaildetail == null)
+                {
+                    return this.HttpNotFound();
+                }
 
                 // Unlike the other actions, this query has no PlanNamesID filter, so quotas from
                 // any family that carry this detail id are shown. Distinct runs in memory after

@@ -30,13 +30,14 @@ namespace Calvoro.Controllers
 				if (Request.Cookies["MainCookie"] != null)
 				{
 					// The cookie value is '|'-separated; only the first field is used, as the plan
-					// family ID. Encoded '|' and spaces are decoded first, but a non-numeric first
-					// field makes Convert.ToInt32 throw.
+					// family ID. Encoded '|' and spaces are decoded first; a non-numeric first
+					// field keeps family 1.
 					var selectedPlanswithDash = Request.Cookies["MainCookie"].Value.ToString().Replace("%7C", "|").Replace("%20", " ");
 					var matches = selectedPlanswithDash.Split(new char[] { '|' });
 					var newindex = matches[gett];
-					if (newindex != null)
-						i = Convert.ToInt32(newindex);      
+					int planFamily;
+					if (int.TryParse(newindex, out planFamily))
+						i = planFamily;
 				}
 			
 			int default_TopplanNamesDetailsId = 0;

@@ -16,6 +16,10 @@ namespace Calvoro.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult ConfigurationUpdateUsers(signUpModel modelsignup)
         {
+            if (checkUserValid(modelsignup.ID) != 1)
+            {
+                return View("AccessDenied");
+            }
 
             #region Configuration user insert
             if (!string.IsNullOrEmpty(modelsignup.strExtraPlanQuotaID))
@@ -149,9 +153,10 @@ namespace Calvoro.Controllers
 
                     string[] val = CookieValue.Split('|');
                     string v1 = val[0].ToString();
-                    if (v1 != null)
+                    int planFamily;
+                    if (int.TryParse(v1, out planFamily))
                     {
-                        PlanID = Convert.ToInt32(v1);
+                        PlanID = planFamily;
 
                     }
                 }
@@ -224,6 +229,7 @@ namespace Calvoro.Controllers
                 temp = arr[BitConverter.ToUInt32(buffer, 0) % (uint)arr.Length];
                 strpassword += temp;
             }
+            rand.Dispose();
             return strpassword;
         }
         public int checkUserValid(long userID)
@@ -293,7 +299,7 @@ namespace Calvoro.Controllers
         public ActionResult CheckvalidationEmail(string matchValue)
         {
             int result = 0;
-            System.Text.RegularExpressions.Regex usernameExpression = new System.Text.RegularExpressions.Regex("^([0-9a-zA-Z]([\\+\\-_\\.][0-9a-zA-Z]+)*)+@(([0-9a-zA-Z][-\\w]*[0-9a-zA-Z]*\\.)+[a-zA-Z0-9]{2,17})$");
+            System.Text.RegularExpressions.Regex usernameExpression = new System.Text.RegularExpressions.Regex("^[0-9a-zA-Z]+([\\+\\-_\\.][0-9a-zA-Z]+)*@([0-9a-zA-Z][-\\w]*\\.)+[a-zA-Z0-9]{2,17}$");
             if (usernameExpression.IsMatch(matchValue))
             {
 
@@ -325,7 +331,7 @@ namespace Calvoro.Controllers
             int result = 0;
 
             string arrItems = ("mr,mrs,ms,dr,sir,prof,lt,rev,lady,dame,eldr,maj,cptn,pstr,bshp");
-            if (arrItems.Contains(matchValue))
+            if (arrItems.Split(',').Contains(matchValue))
             {
                 result = 1;
             }
@@ -346,7 +352,10 @@ namespace Calvoro.Controllers
         public ActionResult CheckvalidationUsername(string matchValue)
         {
             int res = 0;
-            res = Convert.ToInt32(Request.Cookies["ckUserID"].Value);
+            if (Request.Cookies["ckUserID"] != null)
+            {
+                res = Convert.ToInt32(Request.Cookies["ckUserID"].Value);
+            }
             int result = 0;
             int count = matchValue.Length;//find the length
 

@@ -65,7 +65,7 @@ namespace Calvoro.Controllers
             string clientid = string.Empty;
             //end
             string responseString = Encoding.ASCII.GetString(response);
-            if (!string.IsNullOrEmpty(responseString))
+            if (responseString.StartsWith("result=success;"))
             {
                 var first = responseString.Split(';');
                 var last = first[1].Split('=');

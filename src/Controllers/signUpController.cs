@@ -35,9 +35,10 @@ namespace Calvoro.Controllers
                     string[] strppostedValues = new string[2];
                     strppostedValues = cookiedata.Split('|');
                     string planId = strppostedValues[1].ToString();
-                    if (planId != null)
+                    int planFamily;
+                    if (int.TryParse(planId, out planFamily))
                     {
-                        selectedplanId = Convert.ToInt32(planId);
+                        selectedplanId = planFamily;
                     }
                 }
                 int getvalueRes = 1;
@@ -105,6 +106,10 @@ namespace Calvoro.Controllers
         public ActionResult UpdateAvailability(long ID, int? ADSLProvider,string ADSLProviderOther)
         {
             int val = 1;
+            if (checkUserValid(ID) != 1)
+            {
+                return Json(0, JsonRequestBehavior.AllowGet);
+            }
            
             var obj = new User { ID = ID };
             db.Users.Attach(obj);

@@ -72,7 +72,7 @@ namespace Calvoro.Controllers
             string responsedataclient = Encoding.ASCII.GetString(response4);
 
 
-            if (!string.IsNullOrEmpty(responsedataclient))
+            if (responsedataclient.StartsWith("result=success;"))
             {
                 var responsedata_clientarr = responsedataclient.Split(';');
                 var responsedata_clientarrfinal = responsedata_clientarr[1].Split('=');

@@ -47,7 +47,7 @@ namespace Calvoro.Models
 
         [Display(Name = "Email")]
         [Required(ErrorMessage = "Please Enter Email")]
-        [RegularExpression(@"^[a-z0-9_\+-]+(\.[a-z0-9_\+-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*\.([a-z]{2,10})$", ErrorMessage = "please enter valid Email")]
+        [RegularExpression(@"^[a-zA-Z0-9_\+-]+(\.[a-zA-Z0-9_\+-]+)*@[a-zA-Z0-9-]+(\.[a-zA-Z0-9-]+)*\.([a-zA-Z]{2,10})$", ErrorMessage = "please enter valid Email")]
         [StringLength(50, ErrorMessage = "Max. 50 characters allowed")]
         public string Email { get; set; }
 
@@ -70,11 +70,11 @@ namespace Calvoro.Models
         public string PSuburb { get; set; }
 
         /// <summary>
-        /// Not anchored at the end: only the first character must be a letter and the value must
-        /// not begin with "Select", so "Select Country" fails and "N1" passes.
+        /// Only the first character must be a letter and the value must not begin with "Select",
+        /// so "Select Country" fails and "N1" passes.
         /// </summary>
         [Required(ErrorMessage = "Please enter Postal Country Region")]
-        [RegularExpression(@"^(?!Select)[A-Za-z]", ErrorMessage = "Postal Country Region should only contains Letters.")]
+        [RegularExpression(@"^(?!Select)[A-Za-z].*", ErrorMessage = "Postal Country Region should only contains Letters.")]
         [StringLength(30, ErrorMessage = "Max. 30 characters allowed")]
         public string PCountryRegion { get; set; }
 
@@ -90,7 +90,7 @@ namespace Calvoro.Models
 
         [Required(ErrorMessage = "Please enter Website")]
         [StringLength(50, ErrorMessage = "Max. 50 characters allowed")]
-        [RegularExpression(@"^[(a-zA-Z0-9\-\)\/\(#,.&/_ ]{1,})$", ErrorMessage = "Website Can Contain Only Letters")]
+        [RegularExpression(@"^([a-zA-Z0-9\-\)\/\(#,.&/_ ]{1,})$", ErrorMessage = "Website Can Contain Only Letters")]
         [DisplayFormat(ConvertEmptyStringToNull = false)]
         public string Website { get; set; }
 
@@ -99,7 +99,7 @@ namespace Calvoro.Models
         /// rejected.
         /// </summary>
         [Required(ErrorMessage = "Please Select Business Type")]
-        [RegularExpression(@"^(?!Select)[A-Za-z]", ErrorMessage = "Business Type should only contains Letters.")]
+        [RegularExpression(@"^(?!Select)[A-Za-z].*", ErrorMessage = "Business Type should only contains Letters.")]
         [StringLength(50, ErrorMessage = "Max. 50 Characters Allowed")]
         public string Type { get; set; }
 

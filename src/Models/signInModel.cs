@@ -11,7 +11,7 @@ namespace Calvoro.Models
         /// </summary>
         [Display(Name = "Email")]
         [Required(ErrorMessage = "Please enter Email")]
-        [RegularExpression(@"^[a-z0-9_\+-]+(\.[a-z0-9_\+-]+)*@[a-z0-9-]+(\.[a-z0-9-]+)*\.([a-z]{2,4})$", ErrorMessage = "please enter valid Email")]
+        [RegularExpression(@"^[a-zA-Z0-9_\+-]+(\.[a-zA-Z0-9_\+-]+)*@[a-zA-Z0-9-]+(\.[a-zA-Z0-9-]+)*\.([a-zA-Z]{2,4})$", ErrorMessage = "please enter valid Email")]
         [StringLength(50, ErrorMessage = "Max. 50 characters allowed")]
         public string Email { get; set; }
 

@@ -79,7 +79,7 @@ namespace Calvoro.Models
         [Required(ErrorMessage = "Please enter Contact Email Address")]
         [Display(Name = "Contact Email Address")]
         [StringLength(50, ErrorMessage = "Max. 50 characters allowed")]
-        [RegularExpression("^[a-z0-9_\\+-]+(\\.[a-z0-9_\\+-]+)*@[a-z0-9-]+(\\.[a-z0-9-]+)*\\.([a-z]{2,4})$", ErrorMessage = "please enter valid Email")]
+        [RegularExpression("^[a-zA-Z0-9_\\+-]+(\\.[a-zA-Z0-9_\\+-]+)*@[a-zA-Z0-9-]+(\\.[a-zA-Z0-9-]+)*\\.([a-zA-Z]{2,4})$", ErrorMessage = "please enter valid Email")]
         public string Email { get; set; }
 
         [Required(ErrorMessage = "Please enter Service Address")]
