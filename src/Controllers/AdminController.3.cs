@@ -231,12 +231,6 @@ namespace Calvoro.Controllers
                         var CheckApply = splitPlanName[i].ToString();
                         getGID = Convert.ToInt32(splitGID[i].ToString());
                         PlanModel pm = new PlanModel();
-                        var CheckApply1 = checkExtraHere.ToUpper();
-                        var CheckApply2 = checkExtraHereT.ToUpper();
-                        var CheckApply3 = checkBundle.ToUpper();
-                        var CheckApply4 = checkWifi.ToUpper();
-                        var CheckApply5 = checkFilter.ToUpper();
-                        var CheckApply6 = CheckApply.ToUpper();
                         // A product goes where its group was stored by the name rules above, not
                         // by its own name: under a sub-extra, a sub-hardware or else a plan name.
                         if (db.SubExtras.Any(_ => _.SubExtrasID == getGID))
