@@ -22,12 +22,12 @@ namespace Calvoro.Controllers
         /// </summary>
         public int SaveDatainPlanNamesandSubExtras()
         {
-            int getId;
+            int groupID;
             try
             {
-                WebClient w = new System.Net.WebClient();
+                WebClient client = new WebClient();
                 #region WHMCS Server 
-                string s = String.Empty;
+                string groupsXml = String.Empty;
                 try
                 {
                     var data = new NameValueCollection();
@@ -35,77 +35,73 @@ namespace Calvoro.Controllers
                     data.Add("password", Mainpassword);
                     data.Add("action", "getproductgroup");
                     // The response is decoded as UTF-8, so names keep their non-ASCII characters.
-                    var response = w.UploadValues(path, data);
-                    s = Encoding.UTF8.GetString(response);
+                    var response = client.UploadValues(path, data);
+                    groupsXml = Encoding.UTF8.GetString(response);
                 }
                 catch
                 {
                     return -1;
                 }
                 #endregion
-                XmlDocument doc1 = new XmlDocument();
+                XmlDocument doc = new XmlDocument();
                 // With no resolver, LoadXml does not fetch external DTDs or entities named in the
                 // response.
-                doc1.XmlResolver = null;
-                doc1.LoadXml(s);
-                XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc1.NameTable);
-                string PlanName = String.Empty;
-                string gID = String.Empty;
-                string xpath1 = "/whmcsapi/products/name";
-                XmlNodeList customers1 = doc1.SelectNodes(xpath1, nsmgr);
-                foreach (XmlNode cust in customers1)
+                doc.XmlResolver = null;
+                doc.LoadXml(groupsXml);
+                XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
+                string groupNames = String.Empty;
+                string groupIDs = String.Empty;
+                XmlNodeList nameNodes = doc.SelectNodes("/whmcsapi/products/name", nsmgr);
+                foreach (XmlNode node in nameNodes)
                 {
                     // Names and IDs go into two separate "||"-joined strings and are matched by
                     // position afterwards. If a name itself contains "||", every later name shifts
                     // by one against its ID.
-                    PlanName = PlanName + cust.InnerText + "||";
+                    groupNames = groupNames + node.InnerText + "||";
                 }
 
-                string xpath11 = "/whmcsapi/products/id";
-                XmlNodeList customers11 = doc1.SelectNodes(xpath11, nsmgr);
-                foreach (XmlNode cust in customers11)
+                XmlNodeList idNodes = doc.SelectNodes("/whmcsapi/products/id", nsmgr);
+                foreach (XmlNode node in idNodes)
                 {
-                    gID = gID + cust.InnerText + "||";
+                    groupIDs = groupIDs + node.InnerText + "||";
                 }
 
-                string[] delimiter1;
-                delimiter1 = new string[] { "||" };
+                string[] delimiter = { "||" };
                 // The trailing "||" leaves a final empty element; the IsNullOrEmpty check further
                 // down skips it. Example: "5||7||" splits to ["5","7",""].
-                string[] splitPlanName = PlanName.Split(delimiter1, StringSplitOptions.None);
-                string[] splitGID = gID.Split(delimiter1, StringSplitOptions.None);
-                // The loop runs over the IDs, so splitPlanName must have at least as many
+                string[] splitGroupNames = groupNames.Split(delimiter, StringSplitOptions.None);
+                string[] splitGroupIDs = groupIDs.Split(delimiter, StringSplitOptions.None);
+                // The loop runs over the IDs, so splitGroupNames must have at least as many
                 // elements. If fewer names than IDs come back, the index throws and the method
                 // returns -2 with nothing saved.
-                for (int i = 0; i < splitGID.Length; i++)
+                for (int i = 0; i < splitGroupIDs.Length; i++)
                 {
-                    if (!string.IsNullOrEmpty(splitGID[i]))
+                    if (!string.IsNullOrEmpty(splitGroupIDs[i]))
                     {
-                        var CheckApply = splitPlanName[i].ToString();
+                        var groupName = splitGroupNames[i];
                         // A non-numeric ID throws here, and everything queued before it is
                         // discarded because SaveChanges is never reached.
-                        getId = Convert.ToInt32(splitGID[i].ToString());
-                        PlanModel pm = new PlanModel();
-                        var CheckApply1 = checkExtraHere.ToUpper();
-                        var CheckApply2 = checkExtraHereT.ToUpper();
-                        var CheckApply3 = checkBundle.ToUpper();
-                        var CheckApply4 = checkWifi.ToUpper();
-                        var CheckApply5 = checkFilter.ToUpper();
-                        var CheckApply6 = CheckApply.ToUpper();
+                        groupID = Convert.ToInt32(splitGroupIDs[i]);
+                        var extraMarker = checkExtraHere.ToUpper();
+                        var extraMarkerT = checkExtraHereT.ToUpper();
+                        var bundleMarker = checkBundle.ToUpper();
+                        var wifiMarker = checkWifi.ToUpper();
+                        var filterMarker = checkFilter.ToUpper();
+                        var upperName = groupName.ToUpper();
                         // This is an extra when the name holds either extra marker and none of the
                         // bundle, wifi or filter markers. All comparisons use upper case, so
                         // matching ignores case.
-                        if ((CheckApply6.Contains(CheckApply1) && (!CheckApply6.Contains(CheckApply3) && !CheckApply6.Contains(CheckApply4) && !CheckApply6.Contains(CheckApply5)))
-                            || (CheckApply6.Contains(CheckApply2) && (!CheckApply6.Contains(CheckApply3) && !CheckApply6.Contains(CheckApply4) && !CheckApply6.Contains(CheckApply5))))
+                        if ((upperName.Contains(extraMarker) && (!upperName.Contains(bundleMarker) && !upperName.Contains(wifiMarker) && !upperName.Contains(filterMarker)))
+                            || (upperName.Contains(extraMarkerT) && (!upperName.Contains(bundleMarker) && !upperName.Contains(wifiMarker) && !upperName.Contains(filterMarker))))
                         {
                             // FirstOrDefault returns 0 when no row exists, so an ID of 0 from the
                             // billing system is always taken as missing.
-                            var getPlanName = db.SubExtras.Where(_ => _.SubExtrasID == getId).Select(p => p.SubExtrasID).FirstOrDefault();
-                            if (getPlanName == 0)
+                            var storedID = db.SubExtras.Where(_ => _.SubExtrasID == groupID).Select(p => p.SubExtrasID).FirstOrDefault();
+                            if (storedID == 0)
                             {
                                 SubExtra subExtra = new SubExtra();
-                                subExtra.SubExtrasID = getId;
-                                subExtra.SubExtrasName = CheckApply;
+                                subExtra.SubExtrasID = groupID;
+                                subExtra.SubExtrasName = groupName;
                                 subExtra.SubExtrasDetail = "";
                                 subExtra.SubExtrasPrice = 0;
                                 // New rows get parent ID 1, an empty detail, price 0 and the
@@ -116,33 +112,33 @@ namespace Calvoro.Controllers
                                 db.SubExtras.AddObject(subExtra);
                             }
                         }
-                        else if ((CheckApply6.Contains(CheckApply4) || CheckApply6.Contains(CheckApply5)) && !CheckApply6.Contains(CheckApply3))
+                        else if ((upperName.Contains(wifiMarker) || upperName.Contains(filterMarker)) && !upperName.Contains(bundleMarker))
                         {
-                            var getPlanName = db.SubHardwares.Where(_ => _.SubHardwareID == getId).Select(p => p.SubHardwareID).FirstOrDefault();
-                            if (getPlanName == 0)
+                            var storedID = db.SubHardwares.Where(_ => _.SubHardwareID == groupID).Select(p => p.SubHardwareID).FirstOrDefault();
+                            if (storedID == 0)
                             {
-                                SubHardware hw = new SubHardware();
-                                hw.SubHardwareID = getId;
-                                hw.SubHardwareName = CheckApply;
-                                hw.SubHardwareDetail = "";
-                                hw.SubHardwarePrice = 0;
-                                hw.HardwareID = 1;
-                                hw.Agreement = defautAggText;
-                                db.SubHardwares.AddObject(hw);
+                                SubHardware subHardware = new SubHardware();
+                                subHardware.SubHardwareID = groupID;
+                                subHardware.SubHardwareName = groupName;
+                                subHardware.SubHardwareDetail = "";
+                                subHardware.SubHardwarePrice = 0;
+                                subHardware.HardwareID = 1;
+                                subHardware.Agreement = defautAggText;
+                                db.SubHardwares.AddObject(subHardware);
                             }
                         }
                         else
                         {
-                            var getPlanName = db.PlanNames.Where(_ => _.ID == getId).Select(p => p.ID).FirstOrDefault();
-                            if (getPlanName == 0)
+                            var storedID = db.PlanNames.Where(_ => _.ID == groupID).Select(p => p.ID).FirstOrDefault();
+                            if (storedID == 0)
                             {
-                                Calvoro.Models.PlanName pname = new Calvoro.Models.PlanName();
-                                pname.ID = getId;
-                                pname.Name = CheckApply;
-                                pname.PlanID = 1;
-                                pname.RedirectUrl = "signup";
-                                pname.Agreement = defautAggText;
-                                db.PlanNames.AddObject(pname);
+                                PlanName planName = new PlanName();
+                                planName.ID = groupID;
+                                planName.Name = groupName;
+                                planName.PlanID = 1;
+                                planName.RedirectUrl = "signup";
+                                planName.Agreement = defautAggText;
+                                db.PlanNames.AddObject(planName);
                             }
                         }
 
@@ -166,111 +162,106 @@ namespace Calvoro.Controllers
         /// </summary>
         public int SaveDatainPlanNameDetailandSubExtraDetail()
         {
-            int getPID;
-            int getGID;
+            int productID;
+            int groupID;
             try
             {
-                WebClient w = new System.Net.WebClient();
+                WebClient client = new WebClient();
                 #region WHMCS Server 
-                string s = String.Empty;
+                string productsXml = String.Empty;
                 try
                 {
                     var data = new NameValueCollection();
                     data.Add("username", Mainusername);
                     data.Add("password", Mainpassword);
                     data.Add("action", "getproducts");
-                    var response = w.UploadValues(path, data);
-                    s = Encoding.UTF8.GetString(response);
+                    var response = client.UploadValues(path, data);
+                    productsXml = Encoding.UTF8.GetString(response);
                 }
                 catch
                 {
                     return -1;
                 }
                 #endregion
-                XmlDocument doc1 = new XmlDocument();
-                doc1.XmlResolver = null;
-                doc1.LoadXml(s);
-                XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc1.NameTable);
-                string PlanID = String.Empty;
-                string gID = String.Empty;
-                string PlanName = String.Empty;
+                XmlDocument doc = new XmlDocument();
+                doc.XmlResolver = null;
+                doc.LoadXml(productsXml);
+                XmlNamespaceManager nsmgr = new XmlNamespaceManager(doc.NameTable);
+                string productIDs = String.Empty;
+                string groupIDs = String.Empty;
+                string productNames = String.Empty;
                 // pid, gid and name are read as three independent lists and matched by index. A
                 // product element missing one of these tags misaligns every product after it.
-                string xpath1 = "/whmcsapi/products/product/pid";
-                XmlNodeList customers1 = doc1.SelectNodes(xpath1, nsmgr);
-                foreach (XmlNode cust in customers1)
+                XmlNodeList pidNodes = doc.SelectNodes("/whmcsapi/products/product/pid", nsmgr);
+                foreach (XmlNode node in pidNodes)
                 {
-                    PlanID = PlanID + cust.InnerText + "||";
+                    productIDs = productIDs + node.InnerText + "||";
                 }
 
-                string xpath11 = "/whmcsapi/products/product/gid";
-                XmlNodeList customers11 = doc1.SelectNodes(xpath11, nsmgr);
-                foreach (XmlNode cust in customers11)
+                XmlNodeList gidNodes = doc.SelectNodes("/whmcsapi/products/product/gid", nsmgr);
+                foreach (XmlNode node in gidNodes)
                 {
-                    gID = gID + cust.InnerText + "||";
+                    groupIDs = groupIDs + node.InnerText + "||";
                 }
 
-                string xpath111 = "/whmcsapi/products/product/name";
-                XmlNodeList customers111 = doc1.SelectNodes(xpath111, nsmgr);
-                foreach (XmlNode cust in customers111)
+                XmlNodeList nameNodes = doc.SelectNodes("/whmcsapi/products/product/name", nsmgr);
+                foreach (XmlNode node in nameNodes)
                 {
-                    PlanName = PlanName + cust.InnerText + "||";
+                    productNames = productNames + node.InnerText + "||";
                 }
-                string[] delimiter1;
-                delimiter1 = new string[] { "||" };
-                string[] splitPlanID = PlanID.Split(delimiter1, StringSplitOptions.None);
-                string[] splitGID = gID.Split(delimiter1, StringSplitOptions.None);
-                string[] splitPlanName = PlanName.Split(delimiter1, StringSplitOptions.None);
+                string[] delimiter = { "||" };
+                string[] splitProductIDs = productIDs.Split(delimiter, StringSplitOptions.None);
+                string[] splitGroupIDs = groupIDs.Split(delimiter, StringSplitOptions.None);
+                string[] splitProductNames = productNames.Split(delimiter, StringSplitOptions.None);
                 // Iteration follows the PID list; a shorter gid or name list throws an
                 // IndexOutOfRange, which is caught and returns -2.
-                for (int i = 0; i < splitPlanID.Length; i++)
+                for (int i = 0; i < splitProductIDs.Length; i++)
                 {
-                    if (!string.IsNullOrEmpty(splitPlanID[i]))
+                    if (!string.IsNullOrEmpty(splitProductIDs[i]))
                     {
-                        getPID = Convert.ToInt32(splitPlanID[i].ToString());
-                        var CheckApply = splitPlanName[i].ToString();
-                        getGID = Convert.ToInt32(splitGID[i].ToString());
-                        PlanModel pm = new PlanModel();
+                        productID = Convert.ToInt32(splitProductIDs[i]);
+                        var productName = splitProductNames[i];
+                        groupID = Convert.ToInt32(splitGroupIDs[i]);
                         // A product goes where its group was stored by the name rules above, not
                         // by its own name: under a sub-extra, a sub-hardware or else a plan name.
-                        if (db.SubExtras.Any(_ => _.SubExtrasID == getGID))
+                        if (db.SubExtras.Any(_ => _.SubExtrasID == groupID))
                         {
-                            var getExtraID = db.SubExtras.Where(_ => _.SubExtrasID == getGID).Select(p => p.SubExtrasID).FirstOrDefault();
+                            var storedGroupID = db.SubExtras.Where(_ => _.SubExtrasID == groupID).Select(p => p.SubExtrasID).FirstOrDefault();
                             // A detail is added only when its group ID already exists in the
                             // matching parent table, and only if its own PID is not stored yet.
-                            if (getExtraID > 0)
+                            if (storedGroupID > 0)
                             {
-                                var getExtraDetail = db.SubExtrasDetails.Where(_ => _.SubExtrasDetailID == getPID).Select(p => p.SubExtrasDetailID).FirstOrDefault();
-                                if (getExtraDetail == 0)
+                                var storedDetailID = db.SubExtrasDetails.Where(_ => _.SubExtrasDetailID == productID).Select(p => p.SubExtrasDetailID).FirstOrDefault();
+                                if (storedDetailID == 0)
                                 {
-                                    SubExtrasDetail pname = new SubExtrasDetail
+                                    SubExtrasDetail detail = new SubExtrasDetail
                                     {
-                                        SubExtrasDetailID = getPID,
-                                        SubExtrasDetailName = CheckApply,
+                                        SubExtrasDetailID = productID,
+                                        SubExtrasDetailName = productName,
                                         SubExtrasDetailPrice = 0,
-                                        SubExtrasID = getGID,
+                                        SubExtrasID = groupID,
                                     };
-                                    db.SubExtrasDetails.AddObject(pname);
+                                    db.SubExtrasDetails.AddObject(detail);
                                 }
                             }
 
                         }
-                        else if (db.SubHardwares.Any(_ => _.SubHardwareID == getGID))
+                        else if (db.SubHardwares.Any(_ => _.SubHardwareID == groupID))
                         {
-                            var getExtraID = db.SubHardwares.Where(_ => _.SubHardwareID == getGID).Select(p => p.SubHardwareID).FirstOrDefault();
-                            if (getExtraID > 0)
+                            var storedGroupID = db.SubHardwares.Where(_ => _.SubHardwareID == groupID).Select(p => p.SubHardwareID).FirstOrDefault();
+                            if (storedGroupID > 0)
                             {
-                                var getExtraDetail = db.SubHardwaresDetails.Where(_ => _.SubHardwareDetailID == getPID).Select(p => p.SubHardwareDetailID).FirstOrDefault();
-                                if (getExtraDetail == 0)
+                                var storedDetailID = db.SubHardwaresDetails.Where(_ => _.SubHardwareDetailID == productID).Select(p => p.SubHardwareDetailID).FirstOrDefault();
+                                if (storedDetailID == 0)
                                 {
-                                    SubHardwaresDetail pname = new SubHardwaresDetail
+                                    SubHardwaresDetail detail = new SubHardwaresDetail
                                     {
-                                        SubHardwareDetailID = getPID,
-                                        SubHardwareDetailName = CheckApply,
+                                        SubHardwareDetailID = productID,
+                                        SubHardwareDetailName = productName,
                                         SubHardwareDetailPrice = 0,
-                                        SubHardwareID = getGID,
+                                        SubHardwareID = groupID,
                                     };
-                                    db.SubHardwaresDetails.AddObject(pname);
+                                    db.SubHardwaresDetails.AddObject(detail);
                                 }
                             }
 
@@ -279,21 +270,21 @@ namespace Calvoro.Controllers
                         {
                             // Anything that is not an extra or a hardware item is a plan detail;
                             // its group must already exist in PlanNames.
-                            var getFindPlanPName = db.PlanNames.Where(_ => _.ID == getGID).Select(p => p.ID).FirstOrDefault();
-                            if (getFindPlanPName > 0)
+                            var storedGroupID = db.PlanNames.Where(_ => _.ID == groupID).Select(p => p.ID).FirstOrDefault();
+                            if (storedGroupID > 0)
                             {
-                                var getPlanName = db.PlanNamesDetails.Where(_ => _.PlanNamesDetailID == getPID).Select(p => p.PlanNamesDetailID).FirstOrDefault();
-                                if (getPlanName == 0)
+                                var storedDetailID = db.PlanNamesDetails.Where(_ => _.PlanNamesDetailID == productID).Select(p => p.PlanNamesDetailID).FirstOrDefault();
+                                if (storedDetailID == 0)
                                 {
-                                    PlanNamesDetail pname = new PlanNamesDetail();
-                                    pname.PlanNamesDetailID = getPID;
-                                    pname.PlanDetailName = CheckApply;
-                                    pname.Price = 0;
-                                    pname.PlanNamesID = getGID;
+                                    PlanNamesDetail detail = new PlanNamesDetail();
+                                    detail.PlanNamesDetailID = productID;
+                                    detail.PlanDetailName = productName;
+                                    detail.Price = 0;
+                                    detail.PlanNamesID = groupID;
                                     // The quota is stored as the string "0" and the price as 0, as
                                     // placeholders for later editing.
-                                    pname.PlanDetailQuota = "0";
-                                    db.PlanNamesDetails.AddObject(pname);
+                                    detail.PlanDetailQuota = "0";
+                                    db.PlanNamesDetails.AddObject(detail);
                                 }
 
                             }

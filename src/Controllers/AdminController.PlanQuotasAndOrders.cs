@@ -49,17 +49,16 @@ namespace Calvoro.Controllers
 
         public ActionResult EditPlanQuota(int id)
         {
-            PlanQuota objModel = new PlanQuota();
-            objModel = (from e in db.PlanQuotas where e.PlanQuotaID == id select e).First();
+            PlanQuota objModel = (from e in db.PlanQuotas where e.PlanQuotaID == id select e).First();
 
             var query = db.PlanNames.OrderBy(d => d.ID);
-            var basePlanNametID = (from e in db.PlanQuotas where e.PlanQuotaID == id select e.PlanNamesDetailID).First();
-            var getPlanNamesID = (from e in db.PlanQuotas where e.PlanQuotaID == id select e.PlanNamesID).First();
-            var PlanNameDetail = db.PlanNamesDetails.OrderBy(d => d.PlanNamesDetailID).Where(d => d.PlanNamesID == getPlanNamesID);
+            var planNamesDetailID = (from e in db.PlanQuotas where e.PlanQuotaID == id select e.PlanNamesDetailID).First();
+            var planNamesID = (from e in db.PlanQuotas where e.PlanQuotaID == id select e.PlanNamesID).First();
+            var PlanNameDetail = db.PlanNamesDetails.OrderBy(d => d.PlanNamesDetailID).Where(d => d.PlanNamesID == planNamesID);
 
 
             ViewBag.PlanNamesID = new SelectList(query, "ID", "Name", objModel.PlanNamesID);
-            ViewBag.PlanNamesDetailID = new SelectList(PlanNameDetail, "PlanNamesDetailID", "PlanDetailName", basePlanNametID);
+            ViewBag.PlanNamesDetailID = new SelectList(PlanNameDetail, "PlanNamesDetailID", "PlanDetailName", planNamesDetailID);
             
             return View(objModel);
         }
@@ -143,8 +142,7 @@ namespace Calvoro.Controllers
         // GET: /Admin/EditSubExtrasDetails/5
         public ActionResult EditSubExtrasDetails(int id)
         {
-            SubExtrasDetail objModel = new SubExtrasDetail();
-            objModel = (from e in db.SubExtrasDetails where e.SubExtrasDetailID == id select e).First();
+            SubExtrasDetail objModel = (from e in db.SubExtrasDetails where e.SubExtrasDetailID == id select e).First();
 
             var query = db.SubExtras.OrderBy(d => d.SubExtrasName);
             ViewBag.SubExtrasName = new SelectList(query, "SubExtrasID", "SubExtrasName", objModel.SubExtrasID);
@@ -228,8 +226,7 @@ namespace Calvoro.Controllers
 
         public ActionResult EditAdslProvider(int id)
         {
-            AdslProvider objModel = new AdslProvider();
-            objModel = (from e in db.AdslProviders where e.ADSLProviderID == id select e).First();
+            AdslProvider objModel = (from e in db.AdslProviders where e.ADSLProviderID == id select e).First();
             return View(objModel);
         }
 
@@ -325,11 +322,10 @@ namespace Calvoro.Controllers
         [HttpPost]
         public ActionResult EditOrders(OrdersModel model)
         {
-            Order objOrders = new Order();
-            var orderidexists = (from e in db.Orders where e.UserID == model.ID select e.OrderID).SingleOrDefault();
-            if (orderidexists == 0)
+            var orderID = (from e in db.Orders where e.UserID == model.ID select e.OrderID).SingleOrDefault();
+            if (orderID == 0)
             {
-                objOrders = new Order { UserID = model.ID, OrderStatus = model.OrderStatus.Value };
+                Order objOrders = new Order { UserID = model.ID, OrderStatus = model.OrderStatus.Value };
                 db.AddToOrders(objOrders);
                 db.SaveChanges();
                 SendMailAfterorderStatusChange(model.OrderStatus, model.ID);

@@ -52,49 +52,45 @@ namespace Calvoro.Controllers
 
 
 
-                string RelidPricingsPath = "/whmcsapi/products/relid";
-                XmlNodeList RelidPricingsPathnodes = docpricing.SelectNodes(RelidPricingsPath, pricingnsmgr);
-                foreach (XmlNode nodesj in RelidPricingsPathnodes)
+                XmlNodeList RelidPricingNodes = docpricing.SelectNodes("/whmcsapi/products/relid", pricingnsmgr);
+                foreach (XmlNode node in RelidPricingNodes)
                 {
-                    RelidPricing += nodesj.InnerText + "||";
+                    RelidPricing += node.InnerText + "||";
                 }
 
-                string MonthlyPricingsPath = "/whmcsapi/products/monthly";
-                XmlNodeList MonthlyPricingsPathnodes = docpricing.SelectNodes(MonthlyPricingsPath, pricingnsmgr);
-                foreach (XmlNode nodesj in MonthlyPricingsPathnodes)
+                XmlNodeList MonthlyPricingNodes = docpricing.SelectNodes("/whmcsapi/products/monthly", pricingnsmgr);
+                foreach (XmlNode node in MonthlyPricingNodes)
                 {
-                    MonthlyPricing += nodesj.InnerText + "||";
-                }
-
-
-
-                string TypePricingsPath = "/whmcsapi/products/type";
-                XmlNodeList TypePricingsPathnodes = docpricing.SelectNodes(TypePricingsPath, pricingnsmgr);
-                foreach (XmlNode nodesj in TypePricingsPathnodes)
-                {
-                    TypePricing += nodesj.InnerText + "||";
+                    MonthlyPricing += node.InnerText + "||";
                 }
 
 
 
-                string CurrencyPricingsPath = "/whmcsapi/products/currency";
-                XmlNodeList CurrencyPricingsPathnodes = docpricing.SelectNodes(CurrencyPricingsPath, pricingnsmgr);
-                foreach (XmlNode nodesj in CurrencyPricingsPathnodes)
+                XmlNodeList TypePricingNodes = docpricing.SelectNodes("/whmcsapi/products/type", pricingnsmgr);
+                foreach (XmlNode node in TypePricingNodes)
                 {
-                    CurrencyPricing += nodesj.InnerText + "||";
+                    TypePricing += node.InnerText + "||";
+                }
+
+
+
+                XmlNodeList CurrencyPricingNodes = docpricing.SelectNodes("/whmcsapi/products/currency", pricingnsmgr);
+                foreach (XmlNode node in CurrencyPricingNodes)
+                {
+                    CurrencyPricing += node.InnerText + "||";
                 }
 
 
 
                 //Start logic to save data based on whmcs data
 
-                string[] splitterRelidPricing = { "||" };
+                string[] splitter = { "||" };
                 // Each list ends with "||", so every split yields one trailing empty entry; that
                 // entry is skipped by the empty-relid check below.
-                string[] ArrRelidPricing = RelidPricing.Split(splitterRelidPricing, StringSplitOptions.None);
-                string[] ArrMonthlyPricing = MonthlyPricing.Split(splitterRelidPricing, StringSplitOptions.None);
-                string[] ArrTypePricing = TypePricing.Split(splitterRelidPricing, StringSplitOptions.None);
-                string[] ArrCurrencyPricing = CurrencyPricing.Split(splitterRelidPricing, StringSplitOptions.None);
+                string[] ArrRelidPricing = RelidPricing.Split(splitter, StringSplitOptions.None);
+                string[] ArrMonthlyPricing = MonthlyPricing.Split(splitter, StringSplitOptions.None);
+                string[] ArrTypePricing = TypePricing.Split(splitter, StringSplitOptions.None);
+                string[] ArrCurrencyPricing = CurrencyPricing.Split(splitter, StringSplitOptions.None);
 
                 for (int i = 0; i < ArrRelidPricing.Length; i++)
                 {
@@ -105,32 +101,29 @@ namespace Calvoro.Controllers
                     {
                         if (!string.IsNullOrEmpty(ArrRelidPricing[i]))
                         {
-                            int qqwwee = 0, mmnn = 0, OOppRR = 0;
                             // The billing relid is used directly as the local primary key, so
                             // plans, hardware items and extras must share ids with the billing
                             // system.
-                            int planNDID = Convert.ToInt32(ArrRelidPricing[i]);
-                            var qOOppRR = (from p in db.PlanNamesDetails
-                                           where p.PlanNamesDetailID == planNDID
-                                           select p.PlanNamesDetailID).FirstOrDefault();
+                            int relid = Convert.ToInt32(ArrRelidPricing[i]);
                             // FirstOrDefault returns 0 when no row matches, which the checks below
                             // treat as "not found"; this relies on ids starting at 1.
-                            qqwwee = qOOppRR;
+                            int planDetailID = (from p in db.PlanNamesDetails
+                                                where p.PlanNamesDetailID == relid
+                                                select p.PlanNamesDetailID).FirstOrDefault();
 
 
-                            var mmll2 = (from p in db.SubHardwaresDetails
-                                         where p.SubHardwareDetailID == planNDID
-                                         select p.SubHardwareDetailID).FirstOrDefault();
-                            mmnn = mmll2;
+                            int hardwareDetailID = (from p in db.SubHardwaresDetails
+                                                    where p.SubHardwareDetailID == relid
+                                                    select p.SubHardwareDetailID).FirstOrDefault();
 
 
                             // Lookup order matters: an id found among plans is never checked
                             // against hardware or extras, and hardware wins over extras.
-                            if (qqwwee > 0)
+                            if (planDetailID > 0)
                             {
                                 PlanNamesDetail updateforplan = new PlanNamesDetail
                                 {
-                                    PlanNamesDetailID = qqwwee,
+                                    PlanNamesDetailID = planDetailID,
                                 };
                                 db.PlanNamesDetails.Attach(updateforplan);
                                 // ApplyCurrentValues runs before Price is set, so only the Price
@@ -147,11 +140,11 @@ namespace Calvoro.Controllers
                                 db.SaveChanges();
                             }
 
-                            else if (mmnn > 0)
+                            else if (hardwareDetailID > 0)
                             {
                                 SubHardwaresDetail updateforhw = new SubHardwaresDetail
                                 {
-                                    SubHardwareDetailID = mmnn,
+                                    SubHardwareDetailID = hardwareDetailID,
                                 };
                                 db.SubHardwaresDetails.Attach(updateforhw);
                                 db.SubHardwaresDetails.ApplyCurrentValues(updateforhw);
@@ -160,17 +153,15 @@ namespace Calvoro.Controllers
                             }
                             else
                             {
-                                int planNDI = Convert.ToInt32(ArrRelidPricing[i]);
-                                var efg2 = (from p in db.SubExtrasDetails
-                                            where p.SubExtrasDetailID == planNDI
-                                            select p.SubExtrasDetailID).FirstOrDefault();
-                                OOppRR = efg2;
+                                int extraDetailID = (from p in db.SubExtrasDetails
+                                                     where p.SubExtrasDetailID == relid
+                                                     select p.SubExtrasDetailID).FirstOrDefault();
 
-                                if (OOppRR > 0)
+                                if (extraDetailID > 0)
                                 {
                                     SubExtrasDetail updateforExtra = new SubExtrasDetail
                                     {
-                                        SubExtrasDetailID = OOppRR,
+                                        SubExtrasDetailID = extraDetailID,
                                     };
                                     db.SubExtrasDetails.Attach(updateforExtra);
                                     db.SubExtrasDetails.ApplyCurrentValues(updateforExtra);

@@ -58,8 +58,7 @@ namespace Calvoro.Controllers
 
         public ActionResult EditSubHardware(int id)
         {
-            SubHardware model = new SubHardware();
-            model = (from e in db.SubHardwares where e.SubHardwareID == id select e).First();
+            SubHardware model = (from e in db.SubHardwares where e.SubHardwareID == id select e).First();
 
             var Hardware = db.Hardwares.OrderBy(d => d.HardwareName);
             ViewBag.HardwareID = new SelectList(Hardware, "HardwareID", "HardwareName", model.HardwareID);
@@ -149,8 +148,7 @@ namespace Calvoro.Controllers
 
         public ActionResult EditSubHardwareDetails(int id)
         {
-            SubHardwaresDetail model = new SubHardwaresDetail();
-            model = (from e in db.SubHardwaresDetails where e.SubHardwareDetailID == id select e).First();
+            SubHardwaresDetail model = (from e in db.SubHardwaresDetails where e.SubHardwareDetailID == id select e).First();
 
             var SubHardware = db.SubHardwares.OrderBy(d => d.SubHardwareName);
             ViewBag.SubHardwareID = new SelectList(SubHardware, "SubHardwareID", "SubHardwareName", model.SubHardwareID);
@@ -242,8 +240,7 @@ namespace Calvoro.Controllers
 
         public ActionResult EditSubExtras(int id)
         {
-            SubExtra model = new SubExtra();
-            model = (from e in db.SubExtras where e.SubExtrasID == id select e).First();
+            SubExtra model = (from e in db.SubExtras where e.SubExtrasID == id select e).First();
 
             var Extra = db.Extras.OrderBy(d => d.ExtrasName);
             ViewBag.ExtrasID = new SelectList(Extra, "ExtrasID", "ExtrasName", model.ExtrasID);
@@ -324,8 +321,7 @@ namespace Calvoro.Controllers
 
         public ActionResult EditExtraPlanQuota(int id)
         {
-            ExtraPlanQuota model = new ExtraPlanQuota();
-            model = (from e in db.ExtraPlanQuotas where e.ExtraPlanQuotaID == id select e).First();
+            ExtraPlanQuota model = (from e in db.ExtraPlanQuotas where e.ExtraPlanQuotaID == id select e).First();
 
             var SubExtra = db.SubExtras.OrderBy(d => d.SubExtrasName);
             ViewBag.SubExtrasID = new SelectList(SubExtra, "SubExtrasID", "SubExtrasName", model.SubExtrasID);
