@@ -21,50 +21,44 @@ namespace Calvoro.Controllers
 
 			if (result == 1)
 			{
-				var getUser = db.Users.Where(u => u.ID == id).Select(u => u.PlanNamesDetailID).SingleOrDefault();
-				int topPlan = Convert.ToInt32(getUser);
-				var gett = 0;
+				var planNamesDetailID = db.Users.Where(u => u.ID == id).Select(u => u.PlanNamesDetailID).SingleOrDefault();
+				int topPlan = Convert.ToInt32(planNamesDetailID);
 				// Plan family defaults to 1 when no MainCookie is present.
-				int i = 1;
+				int planNamesID = (int)defaultPlanID.getdefaultPlanId;
 
 				if (Request.Cookies["MainCookie"] != null)
 				{
 					// The cookie value is '|'-separated; only the first field is used, as the plan
 					// family ID. Encoded '|' and spaces are decoded first; a non-numeric first
 					// field keeps family 1.
-					var selectedPlanswithDash = Request.Cookies["MainCookie"].Value.ToString().Replace("%7C", "|").Replace("%20", " ");
-					var matches = selectedPlanswithDash.Split(new char[] { '|' });
-					var newindex = matches[gett];
+					var cookieValue = Request.Cookies["MainCookie"].Value.Replace("%7C", "|").Replace("%20", " ");
+					var cookieValues = cookieValue.Split(new char[] { '|' });
+					var familyField = cookieValues[0];
 					int planFamily;
-					if (int.TryParse(newindex, out planFamily))
-						i = planFamily;
+					if (int.TryParse(familyField, out planFamily))
+						planNamesID = planFamily;
 				}
 			
-			int default_TopplanNamesDetailsId = 0;
+			int defaultPlanNamesDetailID = 0;
 
-			// A user with no plan yet (0 or null) falls back to the cheapest public tier of family
-			// i; that ID is 0 when the family has none, which then yields no quotas.
+			// A user with no plan yet (0 or null) falls back to the cheapest public tier of the
+			// family; that ID is 0 when the family has none, which then yields no quotas.
 			if (topPlan == 0)
 			{
-				default_TopplanNamesDetailsId = db.PlanNamesDetails
-					.Where(plan => plan.PlanNamesID == i && plan.VisiblePublic == true)
+				defaultPlanNamesDetailID = db.PlanNamesDetails
+					.Where(plan => plan.PlanNamesID == planNamesID && plan.VisiblePublic == true)
 					.OrderBy(plan => plan.Price)
 					.Select(plan => plan.PlanNamesDetailID)
 					.FirstOrDefault();
 			}
 			else
 			{
-				default_TopplanNamesDetailsId = topPlan;
+				defaultPlanNamesDetailID = topPlan;
 			}
 			
-			var model = new signUpModel();
-			
-			
-
-			
-			// This replaces the model built above; the user types are filled in below. If the user row is
-			// missing the model is null and the next line throws.
-			model = db.Users.Where(e => e.ID == id)
+			// The user types are filled in below. If the user row is missing the model is null and
+			// the next line throws.
+			var model = db.Users.Where(e => e.ID == id)
 					.Select(e => new signUpModel()
 					{
 						ID = e.ID,
@@ -111,7 +105,7 @@ namespace Calvoro.Controllers
 			model.SelectedTitleItem = model.Title;
 
 			model.listPlanDetail = db.PlanNamesDetails
-				.Where(plan => plan.PlanNamesID == i && plan.VisiblePublic == true)
+				.Where(plan => plan.PlanNamesID == planNamesID && plan.VisiblePublic == true)
 				.OrderBy(plan => plan.Price)
 				.Select(plan => new PlanDetailModel()
 				{
@@ -122,12 +116,12 @@ namespace Calvoro.Controllers
 					PlanNamesID = plan.PlanNamesID
 				}).ToList();
 
-			 model.Name = db.PlanNames.Where(p=>p.ID == i).Select(p=>p.Name).SingleOrDefault();
+			 model.Name = db.PlanNames.Where(p=>p.ID == planNamesID).Select(p=>p.Name).SingleOrDefault();
 
 			// Quotas are shown only for the stored or default tier, not for every tier in
 			// listPlanDetail.
 			model.listPlanQuotaModel = db.PlanQuotas
-				.Where(q => q.VisiblePublic == true && q.PlanNamesDetailID == default_TopplanNamesDetailsId)
+				.Where(q => q.VisiblePublic == true && q.PlanNamesDetailID == defaultPlanNamesDetailID)
 				.OrderBy(q => q.PlanQuotaValue)
 				.Select(q => new PlanQuotaModel()
 				{
@@ -141,14 +135,14 @@ namespace Calvoro.Controllers
 
 
 
-			var pppDefaultExtras = db.SubExtrasDetails.Where(SE => SE.VisiblePublic == true).ToList();
+			var publicExtrasDetails = db.SubExtrasDetails.Where(SE => SE.VisiblePublic == true).ToList();
 			// New users see quotas for the first public detail of each sub-extra group; existing
 			// users see quotas only for extras already assigned to them.
 			if (topPlan == 0)
 			{
 				// g.First() takes the first detail per group in the order the list was loaded,
 				// since no ordering is applied.
-				var firstDetailIds = pppDefaultExtras.GroupBy(x => x.SubExtrasID).Select(g => g.First().SubExtrasDetailID).ToList();
+				var firstDetailIds = publicExtrasDetails.GroupBy(x => x.SubExtrasID).Select(g => g.First().SubExtrasDetailID).ToList();
 				// Widened to int? so Contains matches the nullable SubExtrasDetailID column in the
 				// query.
 				var distinctList = firstDetailIds.ConvertAll<int?>(x => x);
@@ -171,22 +165,21 @@ namespace Calvoro.Controllers
 				//here the list of extras already assigned to the user is taken
 				//and then checked in the extra plan table 
 
-				var alllist = db.SubExtrasDetailAssignToUsers
+				var assignedExtras = db.SubExtrasDetailAssignToUsers
 				   .Where(SE => SE.UserID == id)
 				   .Select(SE => new SubExtraDetailModel()
 				   {
 					   SubExtrasDetailID = SE.SubExtrasDetailID
 				   }).ToList();
 
-				var SubExtrasDetailAssignToUsersH = new List<int?>();
-				foreach (var item in alllist)
+				var assignedExtraDetailIDs = new List<int?>();
+				foreach (var item in assignedExtras)
 				{
-					var ExtrasDetailBackPlan = item;
-					SubExtrasDetailAssignToUsersH.Add(ExtrasDetailBackPlan.SubExtrasDetailID);
+					assignedExtraDetailIDs.Add(item.SubExtrasDetailID);
 				}
 
 
-				model.listExtraPlanQuotaModel = db.ExtraPlanQuotas.Where(q => SubExtrasDetailAssignToUsersH.Contains(q.SubExtrasDetailID) && q.VisiblePublic == true)
+				model.listExtraPlanQuotaModel = db.ExtraPlanQuotas.Where(q => assignedExtraDetailIDs.Contains(q.SubExtrasDetailID) && q.VisiblePublic == true)
 					.OrderBy(q => q.ExtraPlanQuotaValue)
 					.Select(q => new ExtraPlanQuotaModel()
 					{
@@ -200,14 +193,14 @@ namespace Calvoro.Controllers
 					}).ToList();
 			}
 
-			// Every branch selects extras groups 2 and 3, so i does not change the result here.
+			// Every branch selects extras groups 2 and 3, so the family does not change the result here.
 			var lstextraIDS = new List<int>() { 2, 3 };
 
-			if ((i == 3) || (i == 5) || (i == 8) || (i == 9) || (i == 10) || (i == 13) || (i == 14) || (i == 15) || (i == 16))
+			if ((planNamesID == 3) || (planNamesID == 5) || (planNamesID == 8) || (planNamesID == 9) || (planNamesID == 10) || (planNamesID == 13) || (planNamesID == 14) || (planNamesID == 15) || (planNamesID == 16))
 			{
 				lstextraIDS = new List<int>() { 2, 3 };
 			}
-			else if ((i == 4) || (i == 1) || (i == 2))
+			else if ((planNamesID == 4) || (planNamesID == 1) || (planNamesID == 2))
 			{
 				lstextraIDS = new List<int>() { 2, 3 };
 			}
@@ -264,22 +257,22 @@ namespace Calvoro.Controllers
 
 				   }).ToList();
 
-			var _allhardwareDetailsByUser = db.SubHardwareDetailAssignToUsers.Where(ext => ext.UserID == id)
+			var userHardwareDetails = db.SubHardwareDetailAssignToUsers.Where(ext => ext.UserID == id)
 					   .Select(ext => new SubHardwareDetailModel()
 					   {
 						   SubHardwareDetailID = ext.SubHardwaresDetailID
 					   }).ToList();
 
-			var getSelectedExtrasnewH = new List<int>();
-			foreach (var item in _allhardwareDetailsByUser)
+			var userHardwareDetailIDs = new List<int>();
+			foreach (var item in userHardwareDetails)
 			{
-				getSelectedExtrasnewH.Add(item.SubHardwareDetailID);
+				userHardwareDetailIDs.Add(item.SubHardwareDetailID);
 			}
 
 
 			// Maps the user's hardware details to their hardware groups so they can be matched
 			// against each visible group below.
-			var _getAllExtraDetails = db.SubHardwaresDetails.Where(SED => getSelectedExtrasnewH.Contains(SED.SubHardwareDetailID))
+			var userHardwareGroups = db.SubHardwaresDetails.Where(SED => userHardwareDetailIDs.Contains(SED.SubHardwareDetailID))
 			
 				.Select(SED => new SubHardwareDetailModel()
 				{
@@ -290,13 +283,13 @@ namespace Calvoro.Controllers
 
 			foreach (var item in listOfSubHardware)
 			{
-				string strSHWD = string.Empty;
+				string groupHardware = string.Empty;
 
-				foreach (var items in _getAllExtraDetails)
+				foreach (var items in userHardwareGroups)
 				{
 					if (item.SubHardwareID == items.SubHardwareID)
 					{
-						int subHardwaredetailID = Convert.ToInt32(items.SubHardwareDetailID.ToString());
+						int subHardwaredetailID = items.SubHardwareDetailID;
 						// SingleOrDefault throws if the user has the same detail assigned twice.
 						var quantity = (from Q in db.SubHardwareDetailAssignToUsers
 										where Q.UserID == id
@@ -305,15 +298,15 @@ namespace Calvoro.Controllers
 
 						// Each chosen hardware detail becomes "detailID&quantity#"; quantity is
 						// the stored value for this user, or 0 when no row matches.
-						strSHWD += subHardwaredetailID + "&" + quantity + "#"; //  by default it is 0
+						groupHardware += subHardwaredetailID + "&" + quantity + "#"; //  by default it is 0
 					}
 				}
 
-				if (!string.IsNullOrEmpty(strSHWD))
+				if (!string.IsNullOrEmpty(groupHardware))
 				{
 					// The trailing '#' is cut and one entry per visible hardware group is closed
 					// with ','. Two details 5 (qty 2) and 7 (qty 1) give "5&2#7&1,".
-					model.strSubHardwareDetailID += strSHWD.Substring(0, strSHWD.Length - 1) + ",";
+					model.strSubHardwareDetailID += groupHardware.Substring(0, groupHardware.Length - 1) + ",";
 
 				}
 				else
@@ -321,11 +314,11 @@ namespace Calvoro.Controllers
 					// A group with nothing selected gets a placeholder chosen from the user's
 					// ADSLprovider, so the string keeps one slot per group in listOfSubHardware
 					// order.
-					var isPAS = db.Users.Where(ext => ext.ID == id).Select(ext => ext.ADSLprovider).SingleOrDefault();
+					var adslProvider = db.Users.Where(ext => ext.ID == id).Select(ext => ext.ADSLprovider).SingleOrDefault();
 					// XOR: the marker is "|" when exactly one of "provider is null" and "provider
 					// text is 0" holds. When ADSLprovider is null the right side calls ToString on
 					// null, so this relies on that type allowing it.
-					if (isPAS == null ^ isPAS.ToString() == "0")
+					if (adslProvider == null ^ adslProvider.ToString() == "0")
 					{
 						model.strSubHardwareDetailID += "|,";
 					}
@@ -339,7 +332,7 @@ namespace Calvoro.Controllers
 			}
 
 			// ****** Extra new ******
-			var _allExtraDetailsByUser = db.SubExtrasDetailAssignToUsers
+			var userExtraDetails = db.SubExtrasDetailAssignToUsers
 					   .Where(ext => ext.UserID == id)
 					   .Select(ext => new SubExtraDetailModel()
 					   {
@@ -348,16 +341,15 @@ namespace Calvoro.Controllers
 
 			// assign these id in a List
 
-			var getSelectedExtrasnew = new List<int>();
-			foreach (var item in _allExtraDetailsByUser)
+			var userExtraDetailIDs = new List<int>();
+			foreach (var item in userExtraDetails)
 			{
-				var separateList = item;
-				getSelectedExtrasnew.Add(separateList.SubExtrasDetailID);
+				userExtraDetailIDs.Add(item.SubExtrasDetailID);
 			}
 
 
 			// Maps the user's assigned extras details to their sub-extra groups.
-			var _allExtraDetails = db.SubExtrasDetails.Where(SED => getSelectedExtrasnew.Contains(SED.SubExtrasDetailID))
+			var userExtraGroups = db.SubExtrasDetails.Where(SED => userExtraDetailIDs.Contains(SED.SubExtrasDetailID))
 				.Select(SED => new SubExtraDetailModel()
 				{
 					SubExtrasID = SED.SubExtrasID,
@@ -366,28 +358,26 @@ namespace Calvoro.Controllers
 				});
 
 			// Materialised because the list is walked twice, once for details and once for quotas.
-			var _getAllExtraDetailss = (from SE in db.SubExtras
+			var extraGroups = (from SE in db.SubExtras
 									   where lstextraIDS.Contains((int)SE.ExtrasID)
 									   select new SubExtraDetailModel()
 									   {
-										   SubExtrasID = (int)SE.SubExtrasID,
+										   SubExtrasID = SE.SubExtrasID,
 
 									   }).ToList();
 
 
 			// One slot per sub-extra of the chosen extras groups, in query order; a later matching
 			// detail overwrites an earlier one, so each slot holds at most one detail ID.
-			foreach (var item in _getAllExtraDetailss)
+			foreach (var item in extraGroups)
 			{
-				var separate = item;
 				string strSED = string.Empty;
 
-				foreach (var items in _allExtraDetails)
+				foreach (var items in userExtraGroups)
 				{
-					if (separate.SubExtrasID == items.SubExtrasID)
+					if (item.SubExtrasID == items.SubExtrasID)
 					{
-						int extraddd = items.SubExtrasDetailID;
-						strSED = extraddd.ToString();
+						strSED = items.SubExtrasDetailID.ToString();
 					}
 
 				}
@@ -397,8 +387,8 @@ namespace Calvoro.Controllers
 				}
 				else
 				{
-					var isPAS = db.Users.Where(ext => ext.ID == id).Select(ext => ext.ADSLprovider).SingleOrDefault();
-					if (isPAS == null ^ isPAS.ToString() == "0")
+					var adslProvider = db.Users.Where(ext => ext.ID == id).Select(ext => ext.ADSLprovider).SingleOrDefault();
+					if (adslProvider == null ^ adslProvider.ToString() == "0")
 					{
 						model.strSubExtrasDetailID += "|,";
 					}
@@ -409,23 +399,22 @@ namespace Calvoro.Controllers
 				}
 			}
 
-			var _getAllExtraDetailsQ = db.ExtraPlanQuotaAssigntoUsers
+			var userExtraQuotas = db.ExtraPlanQuotaAssigntoUsers
 					   .Where(ext => ext.UserID == id)
 					   .Select(ext => new ExtraPlanQuotaModel()
 					   {
 						   ExtraPlanQuotaID = ext.ExtraPlanQuotaID
 					   }).ToList();
 
-			var getSelectedExtrasnewQuota = new List<int>();
-			foreach (var item in _getAllExtraDetailsQ)
+			var userExtraQuotaIDs = new List<int>();
+			foreach (var item in userExtraQuotas)
 			{
-				var separateList = item;
-				getSelectedExtrasnewQuota.Add(separateList.ExtraPlanQuotaID);
+				userExtraQuotaIDs.Add(item.ExtraPlanQuotaID);
 			}
 
 
 			// Maps the user's assigned extra quotas to their sub-extra groups.
-			var _getAllExtraDetailsQs = db.ExtraPlanQuotas.Where(SED => getSelectedExtrasnewQuota.Contains(SED.ExtraPlanQuotaID))
+			var userExtraQuotaGroups = db.ExtraPlanQuotas.Where(SED => userExtraQuotaIDs.Contains(SED.ExtraPlanQuotaID))
 				.Select(SED => new ExtraPlanQuotaModel()
 				{
 					SubExtrasID = SED.SubExtrasID,
@@ -433,24 +422,21 @@ namespace Calvoro.Controllers
 
 				});
 
-			// Both lists are materialised so the nested loop doesn't query the database on every
+			// The quota groups are materialised so the nested loop doesn't query the database on every
 			// inner pass.
-			var list_getAllExtraDetailss = _getAllExtraDetailss.ToList();
-			var list_getAllExtraDetailQs = _getAllExtraDetailsQs.ToList();
+			var userExtraQuotaGroupList = userExtraQuotaGroups.ToList();
 			// Same slot layout as strSubExtrasDetailID, but filled with the user's extra quota
 			// IDs; quotas with a null SubExtrasID never fill a slot.
-			foreach (var item in list_getAllExtraDetailss)
+			foreach (var item in extraGroups)
 			{
-				var separate = item;
 				string strSED = string.Empty;
 
-				foreach (var items in list_getAllExtraDetailQs)
+				foreach (var items in userExtraQuotaGroupList)
 				{
 					// The null check stops unassigned quotas from matching a group.
-					if (separate.SubExtrasID == items.SubExtrasID && items.SubExtrasID != null)
+					if (item.SubExtrasID == items.SubExtrasID && items.SubExtrasID != null)
 					{
-						int extraddd = items.ExtraPlanQuotaID;
-						strSED = extraddd.ToString();
+						strSED = items.ExtraPlanQuotaID.ToString();
 
 					}
 
@@ -461,8 +447,8 @@ namespace Calvoro.Controllers
 				}
 				else
 				{
-					var isPAS = db.Users.Where(ext => ext.ID == id).Select(ext => ext.ADSLprovider).SingleOrDefault();
-					if (isPAS == null ^ isPAS.ToString() == "0")
+					var adslProvider = db.Users.Where(ext => ext.ID == id).Select(ext => ext.ADSLprovider).SingleOrDefault();
+					if (adslProvider == null ^ adslProvider.ToString() == "0")
 					{
 						model.strExtraPlanQuotaID += "|,";
 					}

@@ -53,7 +53,7 @@ namespace Calvoro.Controllers
             return new SelectListItem { Text = x.ADSLName.ToString(), Value = x.ADSLProviderID.ToString() };
         }
 
-        private static SelectListItem mylistItem(PlanName x)
+        private static SelectListItem listPlanNameItem(PlanName x)
         {
             return new SelectListItem { Text = x.Name.ToString(), Value = x.ID.ToString() };
         }

@@ -15,13 +15,13 @@ namespace Calvoro.Controllers
         {
             long checkUserName;
             
-            var pAUN = new { UserName = UserName, UserID = 0 };
+            var userNameCheck = new { UserName = UserName, UserID = 0 };
             if (Request.Cookies["ckUserID"] != null)
             {
-                pAUN = new { UserName = UserName, UserID = Convert.ToInt32(Request.Cookies["ckUserID"].Value) };
+                userNameCheck = new { UserName = UserName, UserID = Convert.ToInt32(Request.Cookies["ckUserID"].Value) };
             }
 
-            checkUserName = (from e in db.Users where e.UserName == pAUN.UserName && e.ID != pAUN.UserID select e.ID).SingleOrDefault();
+            checkUserName = (from e in db.Users where e.UserName == userNameCheck.UserName && e.ID != userNameCheck.UserID select e.ID).SingleOrDefault();
 
             if (checkUserName == 0)
             {
@@ -39,17 +39,17 @@ namespace Calvoro.Controllers
 
         public JsonResult ValidateContactEmailAddress(string Email)
         {
-            long checkUserName;
+            long checkEmail;
 
-            var ceAN = new { Email = Email, UserID = 0 };
+            var emailCheck = new { Email = Email, UserID = 0 };
             if (Request.Cookies["ckUserID"] != null)
             {
-                ceAN = new { Email = Email, UserID = Convert.ToInt32(Request.Cookies["ckUserID"].Value) };
+                emailCheck = new { Email = Email, UserID = Convert.ToInt32(Request.Cookies["ckUserID"].Value) };
             }
 
-            checkUserName = (from e in db.Users where e.Email == ceAN.Email && e.ID != ceAN.UserID select e.ID).SingleOrDefault();
+            checkEmail = (from e in db.Users where e.Email == emailCheck.Email && e.ID != emailCheck.UserID select e.ID).SingleOrDefault();
 
-            if (checkUserName == 0)
+            if (checkEmail == 0)
             {
                 return Json(true, JsonRequestBehavior.AllowGet);
             }
@@ -84,14 +84,12 @@ namespace Calvoro.Controllers
                 {
                     if (captchaValid)
                     {
-                        var passWord = (from p in db.Users where p.ID == checkEmail select p.Password).FirstOrDefault();
+                        var password = (from p in db.Users where p.ID == checkEmail select p.Password).FirstOrDefault();
                         val = "1";
-
-                        string enPassWord = passWord;
 
                         try
                         {
-                            UserMailer.ForgotPassword(model.Email, "Forgot Password", enPassWord).Send();
+                            UserMailer.ForgotPassword(model.Email, "Forgot Password", password).Send();
                         }
                         catch { }
 

@@ -36,13 +36,12 @@ namespace Calvoro.Controllers
                 int i = 0;
                 foreach (string ExtraPlanQuotaID in lstExtraPlanQuotaID)
                 {
-                    string stringExtraPlanQuotaID = ExtraPlanQuotaID;
-                    if (!string.IsNullOrEmpty(stringExtraPlanQuotaID) && stringExtraPlanQuotaID != "0")
+                    if (!string.IsNullOrEmpty(ExtraPlanQuotaID) && ExtraPlanQuotaID != "0")
                     {
-                        int strSubExtrasDetailID = Convert.ToInt32(arrSubExtrasDetailID[i]);
-                        int intExtraPlanQuotaID = Convert.ToInt32(stringExtraPlanQuotaID);
+                        int intSubExtrasDetailID = Convert.ToInt32(arrSubExtrasDetailID[i]);
+                        int intExtraPlanQuotaID = Convert.ToInt32(ExtraPlanQuotaID);
 
-                        ExtraPlanQuotaAssigntoUser objExtraPlanQuotaAssigntoUser = new ExtraPlanQuotaAssigntoUser { UserID = modelsignup.ID, ExtraPlanQuotaID = intExtraPlanQuotaID, SubExtrasDetailID = strSubExtrasDetailID };
+                        ExtraPlanQuotaAssigntoUser objExtraPlanQuotaAssigntoUser = new ExtraPlanQuotaAssigntoUser { UserID = modelsignup.ID, ExtraPlanQuotaID = intExtraPlanQuotaID, SubExtrasDetailID = intSubExtrasDetailID };
                         db.AddToExtraPlanQuotaAssigntoUsers(objExtraPlanQuotaAssigntoUser);
                         db.SaveChanges();
                     }
@@ -66,10 +65,9 @@ namespace Calvoro.Controllers
 
                 foreach (string SubExtrasDetailID in lstSubExtrasDetailID)
                 {
-                    string stringSubDetailExtraQuotaID = SubExtrasDetailID;
-                    if (!string.IsNullOrEmpty(stringSubDetailExtraQuotaID) && stringSubDetailExtraQuotaID != "0")
+                    if (!string.IsNullOrEmpty(SubExtrasDetailID) && SubExtrasDetailID != "0")
                     {
-                        int intsubExtraDetailID = Convert.ToInt32(stringSubDetailExtraQuotaID);
+                        int intsubExtraDetailID = Convert.ToInt32(SubExtrasDetailID);
                         SubExtrasDetailAssignToUser objsubExtraDetailAssignToUser = new SubExtrasDetailAssignToUser { UserID = modelsignup.ID, SubExtrasDetailID = intsubExtraDetailID };
                         db.AddToSubExtrasDetailAssignToUsers(objsubExtraDetailAssignToUser);
                         db.SaveChanges();
@@ -90,20 +88,19 @@ namespace Calvoro.Controllers
                     db.DeleteObject(objSresult);
                     db.SaveChanges();
                 }
-                foreach (string Subharware in lstSubHardware)
+                foreach (string SubHardwareGroup in lstSubHardware)
                 {
-                    string stringSubHardware = Subharware;
-                    if (!string.IsNullOrEmpty(stringSubHardware) && stringSubHardware != "0")
+                    if (!string.IsNullOrEmpty(SubHardwareGroup) && SubHardwareGroup != "0")
                     {
-                        List<string> SubHarewareArr = stringSubHardware.Split('#').ToList();
-                        foreach (string itemarr in SubHarewareArr)
+                        List<string> SubHardwareItems = SubHardwareGroup.Split('#').ToList();
+                        foreach (string hardwareItem in SubHardwareItems)
                         {
-                            if (!string.IsNullOrEmpty(itemarr))
+                            if (!string.IsNullOrEmpty(hardwareItem))
                             {
-                                int strsubHardwareID = Convert.ToInt32(itemarr.Split('&')[0].ToString());
-                                int quantity = Convert.ToInt32(itemarr.Split('&')[1].ToString());
-                                SubHardwareDetailAssignToUser Subharwareobjarr = new SubHardwareDetailAssignToUser { UserID = modelsignup.ID, SubHardwaresDetailID = strsubHardwareID, Quantity = quantity };
-                                db.AddToSubHardwareDetailAssignToUsers(Subharwareobjarr);
+                                int intSubHardwareDetailID = Convert.ToInt32(hardwareItem.Split('&')[0]);
+                                int quantity = Convert.ToInt32(hardwareItem.Split('&')[1]);
+                                SubHardwareDetailAssignToUser objSubHardwareDetailAssignToUser = new SubHardwareDetailAssignToUser { UserID = modelsignup.ID, SubHardwaresDetailID = intSubHardwareDetailID, Quantity = quantity };
+                                db.AddToSubHardwareDetailAssignToUsers(objSubHardwareDetailAssignToUser);
                                 db.SaveChanges();
                             }
                         }
@@ -113,7 +110,7 @@ namespace Calvoro.Controllers
             }
 
             #endregion
-            Calvoro.User user = new Calvoro.User { ID = modelsignup.ID, Title = modelsignup.SelectedTitleItem, FirstName = modelsignup.FirstName, LastName = modelsignup.LastName, MobileNumber = modelsignup.MobileNumber, Email = modelsignup.Email, UserTypeID = modelsignup.UserTypeID, ServiceAddress = modelsignup.ServiceAddress, ServicePhoneNumber = modelsignup.ServicePhoneNumber, UserName = modelsignup.UserName, ADSLprovider = modelsignup.ADSLprovider, PlanNamesDetailID = modelsignup.PlanNamesDetailID, PlanQuotaID = modelsignup.PlanQuotaID, ADSLproviderOther = modelsignup.ADSLproviderOther, DirectoryListingID = modelsignup.DirectoryListingID, ConnectionMethodID = modelsignup.ConnectionMethodID };
+            User user = new User { ID = modelsignup.ID, Title = modelsignup.SelectedTitleItem, FirstName = modelsignup.FirstName, LastName = modelsignup.LastName, MobileNumber = modelsignup.MobileNumber, Email = modelsignup.Email, UserTypeID = modelsignup.UserTypeID, ServiceAddress = modelsignup.ServiceAddress, ServicePhoneNumber = modelsignup.ServicePhoneNumber, UserName = modelsignup.UserName, ADSLprovider = modelsignup.ADSLprovider, PlanNamesDetailID = modelsignup.PlanNamesDetailID, PlanQuotaID = modelsignup.PlanQuotaID, ADSLproviderOther = modelsignup.ADSLproviderOther, DirectoryListingID = modelsignup.DirectoryListingID, ConnectionMethodID = modelsignup.ConnectionMethodID };
             user.Title = modelsignup.SelectedTitleItem;
             ModelState.Remove("Password");
             ModelState.Remove("PlanNamesID");
@@ -124,10 +121,10 @@ namespace Calvoro.Controllers
             long registrationID = 0;
             if (ModelState.IsValid)
             {
-                User objuse = db.Users.Where(e => e.ID == user.ID).SingleOrDefault();
-                if (TryUpdateModel(objuse, new string[] { "FirstName", "LastName", "Title", "MobileNumber", "Email", "UserTypeID", "ServiceAddress", "ServicePhoneNumber", "UserName", "ADSLprovider", "PlanNamesDetailID", "PlanQuotaID", "ADSLproviderOther", "DirectoryListingID", "ConnectionMethodID" }))
+                User storedUser = db.Users.Where(e => e.ID == user.ID).SingleOrDefault();
+                if (TryUpdateModel(storedUser, new string[] { "FirstName", "LastName", "Title", "MobileNumber", "Email", "UserTypeID", "ServiceAddress", "ServicePhoneNumber", "UserName", "ADSLprovider", "PlanNamesDetailID", "PlanQuotaID", "ADSLproviderOther", "DirectoryListingID", "ConnectionMethodID" }))
                 {
-                    objuse.Title = modelsignup.SelectedTitleItem;
+                    storedUser.Title = modelsignup.SelectedTitleItem;
                     db.SaveChanges();
                     registrationID = user.ID;
                 }
@@ -146,15 +143,15 @@ namespace Calvoro.Controllers
             intvaliduser = checkUserValid(id);
             if (intvaliduser == 1)
             {
-                int PlanID = 1;
+                int PlanID = (int)defaultPlanID.getdefaultPlanId;
                 if (Request.Cookies["MainCookie"] != null)
                 {
-                    string CookieValue = Request.Cookies["MainCookie"].Value.ToString().Replace("%7C", "|").Replace("%20", " ");
+                    string CookieValue = Request.Cookies["MainCookie"].Value.Replace("%7C", "|").Replace("%20", " ");
 
-                    string[] val = CookieValue.Split('|');
-                    string v1 = val[0].ToString();
+                    string[] cookieValues = CookieValue.Split('|');
+                    string familyField = cookieValues[0];
                     int planFamily;
-                    if (int.TryParse(v1, out planFamily))
+                    if (int.TryParse(familyField, out planFamily))
                     {
                         PlanID = planFamily;
 
@@ -172,9 +169,9 @@ namespace Calvoro.Controllers
                 model.listDynamicAgreement = db.SubExtras.Where(SE => lstsubextrasID.Contains(SE.SubExtrasID)).Select(SE => new DynamicAgreementModel { Agreement = SE.Agreement, SubExtrasname = SE.SubExtrasName });
 
                 //SubHardware Model
-                var lstSubExtrasDetailIDH = db.SubHardwareDetailAssignToUsers.Where(item => item.UserID == id).Select(item => item.SubHardwaresDetailID).ToList();
-                var lstsubextrasIDH = db.SubHardwaresDetails.Where(SE => lstSubExtrasDetailIDH.Contains(SE.SubHardwareDetailID)).Select(SE => SE.SubHardwareID).ToList();
-                model.listDynamicAgreementHardware = db.SubHardwares.Where(SE => lstsubextrasIDH.Contains(SE.SubHardwareID)).Select(SE => new DynamicAgreementModel { Agreement = SE.Agreement, SubHardwareName = SE.SubHardwareName });
+                var lstSubHardwareDetailID = db.SubHardwareDetailAssignToUsers.Where(item => item.UserID == id).Select(item => item.SubHardwaresDetailID).ToList();
+                var lstSubHardwareID = db.SubHardwaresDetails.Where(SE => lstSubHardwareDetailID.Contains(SE.SubHardwareDetailID)).Select(SE => SE.SubHardwareID).ToList();
+                model.listDynamicAgreementHardware = db.SubHardwares.Where(SE => lstSubHardwareID.Contains(SE.SubHardwareID)).Select(SE => new DynamicAgreementModel { Agreement = SE.Agreement, SubHardwareName = SE.SubHardwareName });
                 return View("Agreement", model);
             }
             else if (intvaliduser == -1)
@@ -211,8 +208,7 @@ namespace Calvoro.Controllers
         }
         public string GenerateRandomPassword()
         {
-            string allowedChars = "";
-            allowedChars = "a,b,c,d,e,f,g,h,i,j,k,l,m,n,p,q,r,s,t,u,v,w,x,y,z,";
+            string allowedChars = "a,b,c,d,e,f,g,h,i,j,k,l,m,n,p,q,r,s,t,u,v,w,x,y,z,";
             allowedChars += "A,B,C,D,E,F,G,H,I,J,K,L,M,N,P,Q,R,S,T,U,V,W,X,Y,Z,";
             allowedChars += "2,3,4,5,6,7,8,9";
 
@@ -235,17 +231,16 @@ namespace Calvoro.Controllers
         public int checkUserValid(long userID)
         {
             int intvaliduser = 0;
-            long userIDvalue = userID;
-            var ID = db.Users.Where(p => p.ID == userIDvalue).Select(p => p.Password).SingleOrDefault();
+            var password = db.Users.Where(p => p.ID == userID).Select(p => p.Password).SingleOrDefault();
             if (Session["userPassword"] != null)
             {
-                if (ID == null)
+                if (password == null)
                 {
                     intvaliduser = -2;
                 }
                 else
                 {
-                    if (ID.ToString() == Session["userPassword"].ToString().Trim())
+                    if (password == Session["userPassword"].ToString().Trim())
                     {
                         intvaliduser = 1;
                     }
@@ -254,7 +249,7 @@ namespace Calvoro.Controllers
             }
             else
             {
-                if (ID == null)
+                if (password == null)
                 {
                     intvaliduser = -2;
                 }
@@ -269,10 +264,10 @@ namespace Calvoro.Controllers
         public ActionResult CheckvalidationString(string matchValue)
         {
             int result = 0;
-            System.Text.RegularExpressions.Regex usernameExpression = new System.Text.RegularExpressions.Regex("[^a-z A-Z0-9]");
-            if (!usernameExpression.IsMatch(matchValue))
+            System.Text.RegularExpressions.Regex expression = new System.Text.RegularExpressions.Regex("[^a-z A-Z0-9]");
+            if (!expression.IsMatch(matchValue))
             {
-                if ((matchValue.ToString().Length <= 50) && (matchValue.ToString().Length >= 2))
+                if ((matchValue.Length <= 50) && (matchValue.Length >= 2))
                 {
                     result = 1;
                 }
@@ -284,10 +279,10 @@ namespace Calvoro.Controllers
         public ActionResult CheckvalidationInteger(string matchValue)
         {
             int result = 0;
-            System.Text.RegularExpressions.Regex usernameExpression = new System.Text.RegularExpressions.Regex("[^0-9]");
-            if (!usernameExpression.IsMatch(matchValue))
+            System.Text.RegularExpressions.Regex expression = new System.Text.RegularExpressions.Regex("[^0-9]");
+            if (!expression.IsMatch(matchValue))
             {
-                if (matchValue.ToString().Length == 10)
+                if (matchValue.Length == 10)
                 {
                     result = 1;
                 }
@@ -299,8 +294,8 @@ namespace Calvoro.Controllers
         public ActionResult CheckvalidationEmail(string matchValue)
         {
             int result = 0;
-            System.Text.RegularExpressions.Regex usernameExpression = new System.Text.RegularExpressions.Regex("^[0-9a-zA-Z]+([\\+\\-_\\.][0-9a-zA-Z]+)*@([0-9a-zA-Z][-\\w]*\\.)+[a-zA-Z0-9]{2,17}$");
-            if (usernameExpression.IsMatch(matchValue))
+            System.Text.RegularExpressions.Regex expression = new System.Text.RegularExpressions.Regex("^[0-9a-zA-Z]+([\\+\\-_\\.][0-9a-zA-Z]+)*@([0-9a-zA-Z][-\\w]*\\.)+[a-zA-Z0-9]{2,17}$");
+            if (expression.IsMatch(matchValue))
             {
 
                 result = 1;
@@ -330,8 +325,8 @@ namespace Calvoro.Controllers
         {
             int result = 0;
 
-            string arrItems = ("mr,mrs,ms,dr,sir,prof,lt,rev,lady,dame,eldr,maj,cptn,pstr,bshp");
-            if (arrItems.Split(',').Contains(matchValue))
+            string titles = "mr,mrs,ms,dr,sir,prof,lt,rev,lady,dame,eldr,maj,cptn,pstr,bshp";
+            if (titles.Split(',').Contains(matchValue))
             {
                 result = 1;
             }
@@ -351,10 +346,10 @@ namespace Calvoro.Controllers
         [HttpGet]
         public ActionResult CheckvalidationUsername(string matchValue)
         {
-            int res = 0;
+            int cookieUserID = 0;
             if (Request.Cookies["ckUserID"] != null)
             {
-                res = Convert.ToInt32(Request.Cookies["ckUserID"].Value);
+                cookieUserID = Convert.ToInt32(Request.Cookies["ckUserID"].Value);
             }
             int result = 0;
             int count = matchValue.Length;//find the length

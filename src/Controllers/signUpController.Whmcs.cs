@@ -17,21 +17,20 @@ namespace Calvoro.Controllers
         public void InsertValuesIntoWHMCS(long userID)
         {
             var client = new WebClient();
-            var values = new signUpModel();
-            values = (from U in db.Users 
-                      where U.ID == userID 
-                      select new signUpModel
-                      {
-                          FirstName = U.FirstName,
-                          LastName = U.LastName,
-                          MobileNumber = U.MobileNumber,
-                          Email = U.Email,
-                          ServiceAddress = U.ServiceAddress,
-                          ServicePhoneNumber = U.ServicePhoneNumber,
-                          Password = U.Password,
-                          RegisterDateTime = U.RegisterDateTime,
-                          IPAddress = U.IPAddress
-                      }).SingleOrDefault();
+            var values = (from U in db.Users 
+                          where U.ID == userID 
+                          select new signUpModel
+                          {
+                              FirstName = U.FirstName,
+                              LastName = U.LastName,
+                              MobileNumber = U.MobileNumber,
+                              Email = U.Email,
+                              ServiceAddress = U.ServiceAddress,
+                              ServicePhoneNumber = U.ServicePhoneNumber,
+                              Password = U.Password,
+                              RegisterDateTime = U.RegisterDateTime,
+                              IPAddress = U.IPAddress
+                          }).SingleOrDefault();
             //make an client
             NameValueCollection content = new NameValueCollection();
             content.Add("username", Mainusername);
@@ -59,7 +58,7 @@ namespace Calvoro.Controllers
             content.Add("datecreated", values.RegisterDateTime.ToString());
             content.Add("ip", values.IPAddress);
             content.Add("currency", "");
-            content.Add("skipvalidation", (1).ToString());            
+            content.Add("skipvalidation", "1");            
             byte[] response = client.UploadValues(path, content);
 
             string clientid = string.Empty;
@@ -67,9 +66,9 @@ namespace Calvoro.Controllers
             string responseString = Encoding.ASCII.GetString(response);
             if (responseString.StartsWith("result=success;"))
             {
-                var first = responseString.Split(';');
-                var last = first[1].Split('=');
-                clientid = last[1];
+                var parts = responseString.Split(';');
+                var clientField = parts[1].Split('=');
+                clientid = clientField[1];
             }
 
             //make an contact
@@ -86,7 +85,7 @@ namespace Calvoro.Controllers
                 fields.Add("address1", values.ServiceAddress);
                 fields.Add("phonenumber", values.MobileNumber ?? "");
                 fields.Add("password2", values.Password);
-                var responseContact = client.UploadValues(path, fields);
+                client.UploadValues(path, fields);
             }
             //end
 
@@ -99,83 +98,77 @@ namespace Calvoro.Controllers
                 fields.Add("action", "addorder");
                 fields.Add("clientid", clientid);
                 fields.Add("paymentmethod", "eway");
-                var userPlanID = Convert.ToString((from e in db.Users
-                                                  where e.ID == userID
-                                                  select e.PlanNamesDetailID).SingleOrDefault());
-                int? getplanQuotaID = (from e in db.Users
-                                       where e.ID == userID
-                                       select e.PlanQuotaID).SingleOrDefault();
-                var planQuotaID = Convert.ToString((from e in db.PlanQuotas
-                                                    where e.PlanQuotaID == getplanQuotaID
+                var pids = Convert.ToString((from e in db.Users
+                                             where e.ID == userID
+                                             select e.PlanNamesDetailID).SingleOrDefault());
+                int? planQuotaID = (from e in db.Users
+                                    where e.ID == userID
+                                    select e.PlanQuotaID).SingleOrDefault();
+                var quotaValues = Convert.ToString((from e in db.PlanQuotas
+                                                    where e.PlanQuotaID == planQuotaID
                                                     select e.PlanQuotaValue).SingleOrDefault());
-                List<SubExtrasDetail> result = new List<SubExtrasDetail>();
-                result = (from EPQU in db.ExtraPlanQuotaAssigntoUsers
-                          join EPQ in db.ExtraPlanQuotas on EPQU.ExtraPlanQuotaID equals EPQ.ExtraPlanQuotaID
-                          where EPQU.UserID == userID
-                          select new SubExtrasDetail
-                          {
-                              SubExtrasDetailID = (int)EPQU.SubExtrasDetailID,
-                              ExtraPlanQuotaValue = EPQ.ExtraPlanQuotaValue
-                          }).ToList();
+                List<SubExtrasDetail> extraQuotas = (from EPQU in db.ExtraPlanQuotaAssigntoUsers
+                                                     join EPQ in db.ExtraPlanQuotas on EPQU.ExtraPlanQuotaID equals EPQ.ExtraPlanQuotaID
+                                                     where EPQU.UserID == userID
+                                                     select new SubExtrasDetail
+                                                     {
+                                                         SubExtrasDetailID = EPQU.SubExtrasDetailID,
+                                                         ExtraPlanQuotaValue = EPQ.ExtraPlanQuotaValue
+                                                     }).ToList();
 
-                List<SubExtrasDetail> resu = new List<SubExtrasDetail>();
-                resu = (from e in db.SubExtrasDetailAssignToUsers
-                        where e.UserID == userID
-                        orderby e.SubExtrasDetailID
-                        select new SubExtrasDetail
-                        {
-                            SubExtrasDetailID = e.SubExtrasDetailID
-                        }).ToList();
+                List<SubExtrasDetail> extras = (from e in db.SubExtrasDetailAssignToUsers
+                                                where e.UserID == userID
+                                                orderby e.SubExtrasDetailID
+                                                select new SubExtrasDetail
+                                                {
+                                                    SubExtrasDetailID = e.SubExtrasDetailID
+                                                }).ToList();
 
-                foreach (var p in resu)
+                foreach (var p in extras)
                 {
-                    userPlanID += "," + p.SubExtrasDetailID;
-                    foreach (var q in result)
+                    pids += "," + p.SubExtrasDetailID;
+                    foreach (var q in extraQuotas)
                     {
                         if (q.SubExtrasDetailID == p.SubExtrasDetailID)
                         {
-                            planQuotaID += "," + q.ExtraPlanQuotaValue;
+                            quotaValues += "," + q.ExtraPlanQuotaValue;
                         }
                     }
                 }
 
 
-                List<SubHardwaresDetail> tempHardware = new List<SubHardwaresDetail>();
-
-                tempHardware = (from e in db.SubHardwareDetailAssignToUsers
-                                where e.UserID == userID
-                                orderby e.SubHardwaresDetailID
-                                select new SubHardwaresDetail
-                                {
-                                    SubHardwareDetailID = e.SubHardwaresDetailID
-                                }).ToList();
+                List<SubHardwaresDetail> hardware = (from e in db.SubHardwareDetailAssignToUsers
+                                                     where e.UserID == userID
+                                                     orderby e.SubHardwaresDetailID
+                                                     select new SubHardwaresDetail
+                                                     {
+                                                         SubHardwareDetailID = e.SubHardwaresDetailID
+                                                     }).ToList();
 
 
-                foreach (var p in tempHardware)
+                foreach (var p in hardware)
                 {
-                    userPlanID += "," + p.SubHardwareDetailID;
+                    pids += "," + p.SubHardwareDetailID;
                 }
 
-                string[] PID = userPlanID.Split(',');
-                string[] PQ = planQuotaID.Split(',');
-                List<string[]> key = new List<string[]>();
+                string[] PID = pids.Split(',');
+                string[] PQ = quotaValues.Split(',');
 
                 for (int i = 0; i < PID.Length; i++)
                 {
-                    var temp = PID[i];
-                    fields.Add("pid[" + (i+1) + "]", temp.ToString());
-                    List<SubHardwaresDetail> getResultOfHardware = new List<SubHardwaresDetail>();
-                    getResultOfHardware = (from e in db.SubHardwareDetailAssignToUsers
-                                           where e.UserID == userID
-                                           orderby e.SubHardwaresDetailID
-                                           select new SubHardwaresDetail
-                                           {
-                                               SubHardwareDetailID = e.SubHardwaresDetailID
-                                           }).ToList();
+                    var pid = PID[i];
+                    fields.Add("pid[" + (i+1) + "]", pid);
+                    List<SubHardwaresDetail> getResultOfHardware = (from e in db.SubHardwareDetailAssignToUsers
+                                                                    where e.UserID == userID
+                                                                    orderby e.SubHardwaresDetailID
+                                                                    select new SubHardwaresDetail
+                                                                    {
+                                                                        SubHardwareDetailID = e.SubHardwaresDetailID
+                                                                    }).ToList();
                     string resultHardware = "";
                     foreach (var obj in getResultOfHardware)
                     {
-                        if (obj.SubHardwareDetailID.ToString() == temp.ToString())
+                        if (obj.SubHardwareDetailID.ToString() == pid)
                         {
                             resultHardware = "1";
                         }
@@ -185,7 +178,7 @@ namespace Calvoro.Controllers
                     else
                         fields.Add("billingcycle[" + (i + 1) + "]", "onetime");
                 }
-                var responseOrder = client.UploadValues(path, fields);
+                client.UploadValues(path, fields);
                 //end
                 
             }

@@ -25,27 +25,26 @@ namespace Calvoro.Controllers
                  ADSLproviderOther=p.ADSLproviderOther
                     }).FirstOrDefault();
                  model.ID = id;
-                var Lst = (from m in db.AdslProviders select m).AsEnumerable().Select(x => new SelectListItem { Text = x.ADSLName.ToString(), Value = x.ADSLProviderID.ToString() });
+                var adslItems = (from m in db.AdslProviders select m).AsEnumerable().Select(x => new SelectListItem { Text = x.ADSLName.ToString(), Value = x.ADSLProviderID.ToString() });
                
-                model.SelectedADSL = Lst;
-                int selectedplanId = 1;
+                model.SelectedADSL = adslItems;
+                int selectedplanId = (int)SelectedplanId.getSelectedplanId;
                 if (Request.Cookies["MainCookie"] != null)
                 {
-                    String cookiedata = (Request.Cookies["MainCookie"].Value.ToString()).Replace("%7C", "|").Replace("%20", " ");
-                    string[] strppostedValues = new string[2];
-                    strppostedValues = cookiedata.Split('|');
-                    string planId = strppostedValues[1].ToString();
+                    String cookiedata = Request.Cookies["MainCookie"].Value.Replace("%7C", "|").Replace("%20", " ");
+                    string[] cookieValues = cookiedata.Split('|');
+                    string planId = cookieValues[1];
                     int planFamily;
                     if (int.TryParse(planId, out planFamily))
                     {
                         selectedplanId = planFamily;
                     }
                 }
-                int getvalueRes = 1;
-                int getValueBusiness = 2;
-                int getValueNaked = 4;
+                int residentialID = (int)signUpModel.enumPlanNames.DorleNixResidential;
+                int businessID = (int)signUpModel.enumPlanNames.DorleNixBusiness;
+                int nakedID = (int)signUpModel.enumPlanNames.NakedDSL;
 
-                var LstPlanName = (from m in db.PlanNames where m.ID != selectedplanId && m.ID != getvalueRes && m.ID != getValueBusiness && m.ID != getValueNaked select m).AsEnumerable().Select(x => new SelectListItem { Text = x.Name.ToString(), Value = x.ID.ToString() });
+                var LstPlanName = (from m in db.PlanNames where m.ID != selectedplanId && m.ID != residentialID && m.ID != businessID && m.ID != nakedID select m).AsEnumerable().Select(x => new SelectListItem { Text = x.Name.ToString(), Value = x.ID.ToString() });
                 
                 model.SelectedPlanNames = LstPlanName;
                 return View("Availability", model);
@@ -63,16 +62,16 @@ namespace Calvoro.Controllers
         public void SendEmailOfNakedToUserandVendor(long userID)
         {
                         string userEmail = db.Users.Where(p => p.ID == userID).Select(p => p.Email).SingleOrDefault();
-                        string userString1 = db.Users.Where(p => p.ID == userID).Select(p => p.FirstName).SingleOrDefault();
-                        string userString2 = db.Users.Where(p => p.ID == userID).Select(p => p.LastName).SingleOrDefault();
+                        string firstName = db.Users.Where(p => p.ID == userID).Select(p => p.FirstName).SingleOrDefault();
+                        string lastName = db.Users.Where(p => p.ID == userID).Select(p => p.LastName).SingleOrDefault();
                         string userPhone = db.Users.Where(p => p.ID == userID).Select(p => p.ServicePhoneNumber).SingleOrDefault().ToString();
                 
-                        string strCname = userString1 + ' ' + userString2;
+                        string fullName = firstName + ' ' + lastName;
                         string sendToEmailVendor = ConfigurationManager.AppSettings["VendorEmailforNakedDSL"].ToString();
                   try
                   {
                             UserMailer.NakedNotifyToUser(userEmail, "Naked SQ: Service Qualification").Send();
-                            UserMailer.NakedNotifyToVendor(sendToEmailVendor, "Naked SQ: Customer Name - Contact#", userEmail, strCname, userPhone).Send();
+                            UserMailer.NakedNotifyToVendor(sendToEmailVendor, "Naked SQ: Customer Name - Contact#", userEmail, fullName, userPhone).Send();
                    }
 
                         catch
@@ -85,15 +84,15 @@ namespace Calvoro.Controllers
         public void SendEmailtoCalvoroIfQualificationFail(long userID)
         {
                         string userEmail = db.Users.Where(p => p.ID == userID).Select(p => p.Email).SingleOrDefault();
-                        string userString1 = db.Users.Where(p => p.ID == userID).Select(p => p.FirstName).SingleOrDefault();
-                        string userString2 = db.Users.Where(p => p.ID == userID).Select(p => p.LastName).SingleOrDefault();
+                        string firstName = db.Users.Where(p => p.ID == userID).Select(p => p.FirstName).SingleOrDefault();
+                        string lastName = db.Users.Where(p => p.ID == userID).Select(p => p.LastName).SingleOrDefault();
                         string userPhone = db.Users.Where(p => p.ID == userID).Select(p => p.ServicePhoneNumber).SingleOrDefault().ToString();
 
-                        string strCname = userString1 + ' ' + userString2;
+                        string fullName = firstName + ' ' + lastName;
                         string sendToEmailVendor =ConfigurationManager.AppSettings["QualificationFailSignupEmail"].ToString();
                         try
                         {
-                            UserMailer.QualificationFail(sendToEmailVendor, "Service Qualification Fail for User", userEmail, strCname, userPhone).Send();
+                            UserMailer.QualificationFail(sendToEmailVendor, "Service Qualification Fail for User", userEmail, fullName, userPhone).Send();
                         }
                         catch
                         {
