@@ -41,14 +41,14 @@ namespace Calvoro.Controllers
         {
             // The model is created empty up front. The list branch fills only PlanDetailList, and
             // the detail branch replaces the model with the row it finds.
-            PlanDetailModel plandetaildetail = new PlanDetailModel();
+            PlanDetailModel planDetail = new PlanDetailModel();
             string viewname = string.Empty;
 
             if (!id.HasValue)
             {
-                int selectedEnum = 4;
+                int selectedEnum = (int)signUpModel.enumPlanNames.NakedDSL;
 
-                plandetaildetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
+                planDetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
                 {
                     PlanNamesDetailID = pro.PlanNamesDetailID,
                     PlanDetailName = pro.PlanDetailName,
@@ -65,7 +65,7 @@ namespace Calvoro.Controllers
                 // SingleOrDefault yields null when no publicly visible row has this id, which
                 // answers 404 Not Found, and throws when more than one does. The row is matched on id alone, so an id from another
                 // family still loads here; only the quota query below is limited to family 4.
-                plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
+                planDetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
                     PlanDetailName = e.PlanDetailName,
@@ -74,15 +74,14 @@ namespace Calvoro.Controllers
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
 
-                if (plandetaildetail == null)
+                if (planDetail == null)
                 {
                     return this.HttpNotFound();
                 }
 
-                // The literal 4 must equal selectedEnum in the list branch. Quotas are ordered
-                // from the smallest value up, and hidden quotas are left out even when their plan
-                // is visible.
-                plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == 4 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
+                // Quotas are ordered from the smallest value up, and hidden quotas are left out
+                // even when their plan is visible.
+                planDetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == (int)signUpModel.enumPlanNames.NakedDSL && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
                 {
                     PlanQuotaID = pro.PlanQuotaID,
                     PlanQuotaValue = pro.PlanQuotaValue,
@@ -97,21 +96,21 @@ namespace Calvoro.Controllers
 
             // The same model type serves both templates. Each view reads only the parts its branch
             // set.
-            return this.View(viewname, plandetaildetail);
+            return this.View(viewname, planDetail);
         }
 
         // GET: /services/NationalADSL2
 
         public ActionResult NationalADSL2(int? id)
         {
-            PlanDetailModel plandetaildetail = new PlanDetailModel();
+            PlanDetailModel planDetail = new PlanDetailModel();
             string viewname = string.Empty;
 
             if (!id.HasValue)
             {
-                int selectedEnum = 3;
+                int selectedEnum = (int)signUpModel.enumPlanNames.NationalADSL2;
 
-                plandetaildetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
+                planDetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
                 {
                     PlanNamesDetailID = pro.PlanNamesDetailID,
                     PlanDetailName = pro.PlanDetailName,
@@ -125,7 +124,7 @@ namespace Calvoro.Controllers
             {
                 // As in NakedDSL, no visible row with the id answers 404, and the family is not
                 // checked here.
-                plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
+                planDetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
                     PlanDetailName = e.PlanDetailName,
@@ -134,13 +133,12 @@ namespace Calvoro.Controllers
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
 
-                if (plandetaildetail == null)
+                if (planDetail == null)
                 {
                     return this.HttpNotFound();
                 }
 
-                // The literal 3 must equal selectedEnum above.
-                plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == 3 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
+                planDetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == (int)signUpModel.enumPlanNames.NationalADSL2 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
                 {
                     PlanQuotaID = pro.PlanQuotaID,
                     PlanQuotaValue = pro.PlanQuotaValue,
@@ -153,21 +151,21 @@ namespace Calvoro.Controllers
                 viewname = "NationalADSL2Detail";
             }
 
-            return this.View(viewname, plandetaildetail);
+            return this.View(viewname, planDetail);
         }
 
         // GET: /services/TransACTResidential
 
         public ActionResult TransACTResidential(int? id)
         {
-            PlanDetailModel plandetaildetail = new PlanDetailModel();
+            PlanDetailModel planDetail = new PlanDetailModel();
             string viewname = string.Empty;
 
             if (!id.HasValue)
             {
-                int selectedEnum = 1;
+                int selectedEnum = (int)signUpModel.enumPlanNames.DorleNixResidential;
 
-                plandetaildetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
+                planDetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
                 {
                     PlanNamesDetailID = pro.PlanNamesDetailID,
                     PlanDetailName = pro.PlanDetailName,
@@ -181,7 +179,7 @@ namespace Calvoro.Controllers
             {
                 // As in NakedDSL, no visible row with the id answers 404, and the family is not
                 // checked here.
-                plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
+                planDetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
                     PlanDetailName = e.PlanDetailName,
@@ -190,13 +188,12 @@ namespace Calvoro.Controllers
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
 
-                if (plandetaildetail == null)
+                if (planDetail == null)
                 {
                     return this.HttpNotFound();
                 }
 
-                // The literal 1 must equal selectedEnum above.
-                plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == 1 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
+                planDetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == (int)signUpModel.enumPlanNames.DorleNixResidential && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
                 {
                     PlanQuotaID = pro.PlanQuotaID,
                     PlanQuotaValue = pro.PlanQuotaValue,
@@ -209,21 +206,21 @@ namespace Calvoro.Controllers
                 viewname = "TransACTResidentialDetail";
             }
 
-            return this.View(viewname, plandetaildetail);
+            return this.View(viewname, planDetail);
         }
 
         // GET: /services/TransACTBusiness
 
         public ActionResult TransACTBusiness(int? id)
         {
-            PlanDetailModel plandetaildetail = new PlanDetailModel();
+            PlanDetailModel planDetail = new PlanDetailModel();
             string viewname = string.Empty;
 
             if (!id.HasValue)
             {
-                int selectedEnum = 2;
+                int selectedEnum = (int)signUpModel.enumPlanNames.DorleNixBusiness;
 
-                plandetaildetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
+                planDetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
                 {
                     PlanNamesDetailID = pro.PlanNamesDetailID,
                     PlanDetailName = pro.PlanDetailName,
@@ -238,7 +235,7 @@ namespace Calvoro.Controllers
             {
                 // As in NakedDSL, no visible row with the id answers 404, and the family is not
                 // checked here.
-                plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
+                planDetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
                     PlanDetailName = e.PlanDetailName,
@@ -247,13 +244,12 @@ namespace Calvoro.Controllers
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
 
-                if (plandetaildetail == null)
+                if (planDetail == null)
                 {
                     return this.HttpNotFound();
                 }
 
-                // The literal 2 must equal selectedEnum above.
-                plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == 2 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
+                planDetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == (int)signUpModel.enumPlanNames.DorleNixBusiness && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
                 {
                     PlanQuotaID = pro.PlanQuotaID,
                     PlanQuotaValue = pro.PlanQuotaValue,
@@ -266,21 +262,21 @@ namespace Calvoro.Controllers
                 viewname = "TransACTBusinessDetail";
             }
 
-            return this.View(viewname, plandetaildetail);
+            return this.View(viewname, planDetail);
         }
 
         // GET: /services/RegionalADSL
 
         public ActionResult RegionalADSL(int? id)
         {
-            PlanDetailModel plandetaildetail = new PlanDetailModel();
+            PlanDetailModel planDetail = new PlanDetailModel();
             string viewname = string.Empty;
 
             if (!id.HasValue)
             {
-                int selectedEnum = 5;
+                int selectedEnum = (int)signUpModel.enumPlanNames.RegionalADSL2;
 
-                plandetaildetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
+                planDetail.PlanDetailList = db.PlanNamesDetails.Where(pro => pro.PlanNamesID == selectedEnum && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
                 {
                     PlanNamesDetailID = pro.PlanNamesDetailID,
                     PlanDetailName = pro.PlanDetailName,
@@ -294,7 +290,7 @@ namespace Calvoro.Controllers
             {
                 // As in NakedDSL, no visible row with the id answers 404, and the family is not
                 // checked here.
-                plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
+                planDetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
                     PlanDetailName = e.PlanDetailName,
@@ -303,13 +299,12 @@ namespace Calvoro.Controllers
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
 
-                if (plandetaildetail == null)
+                if (planDetail == null)
                 {
                     return this.HttpNotFound();
                 }
 
-                // The literal 5 must equal selectedEnum above.
-                plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == 5 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
+                planDetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesID == (int)signUpModel.enumPlanNames.RegionalADSL2 && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
                 {
                     PlanQuotaID = pro.PlanQuotaID,
                     PlanQuotaValue = pro.PlanQuotaValue,
@@ -322,28 +317,28 @@ namespace Calvoro.Controllers
                 viewname = "RegionalADSLDetail";
             }
 
-            return this.View(viewname, plandetaildetail);
+            return this.View(viewname, planDetail);
         }
 
         // GET: /services/NBN
 
         public ActionResult NBN(int? id)
         {
-            PlanDetailModel plandetaildetail = new PlanDetailModel();
-            string viewname1 = string.Empty;
+            PlanDetailModel planDetail = new PlanDetailModel();
+            string viewname = string.Empty;
 
             if (!id.HasValue)
             {
                 // These four ids must be the same in both queries below. The detail branch does
                 // not use them.
-                var selectedEnum = 13;
-                var selectedEnum25 = 14;
-                var selectedEnum50 = 15;
-                var selectedEnum100 = 16;
+                var selectedEnum = (int)signUpModel.enumPlanNames.NBNFibre12MDownload;
+                var selectedEnum25 = (int)signUpModel.enumPlanNames.NBNFibre25MDownload;
+                var selectedEnum50 = (int)signUpModel.enumPlanNames.NBNFibre50MDownload;
+                var selectedEnum100 = (int)signUpModel.enumPlanNames.NBNFibre100MDownload;
 
                 // Ordering by ID keeps families 13 to 16 in a fixed order. A family marked hidden
                 // drops out of this list even when it still has visible plans in PlanDetailList.
-                plandetaildetail.PlanList = db.PlanNames.Where(pro => (pro.ID == selectedEnum || pro.ID == selectedEnum25 || pro.ID == selectedEnum50 || pro.ID == selectedEnum100) && pro.VisiblePublic == true).OrderBy(pro => pro.ID).Select(pro => new PlanModel
+                planDetail.PlanList = db.PlanNames.Where(pro => (pro.ID == selectedEnum || pro.ID == selectedEnum25 || pro.ID == selectedEnum50 || pro.ID == selectedEnum100) && pro.VisiblePublic == true).OrderBy(pro => pro.ID).Select(pro => new PlanModel
                 {
                     ID = pro.ID,
                     Name = pro.Name,
@@ -352,7 +347,7 @@ namespace Calvoro.Controllers
                 // Plans from all four families come back as one list, ordered by price alone and
                 // not grouped by family. PlanNamesID stays on each row, and it matches the ID of
                 // its entry in PlanList.
-                plandetaildetail.PlanDetailList = db.PlanNamesDetails.Where(pro => (pro.PlanNamesID == selectedEnum || pro.PlanNamesID == selectedEnum25 || pro.PlanNamesID == selectedEnum50 || pro.PlanNamesID == selectedEnum100) && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
+                planDetail.PlanDetailList = db.PlanNamesDetails.Where(pro => (pro.PlanNamesID == selectedEnum || pro.PlanNamesID == selectedEnum25 || pro.PlanNamesID == selectedEnum50 || pro.PlanNamesID == selectedEnum100) && pro.VisiblePublic == true).OrderBy(pro => pro.Price).Select(pro => new PlanDetailModel
                 {
                     PlanNamesDetailID = pro.PlanNamesDetailID,
                     PlanDetailName = pro.PlanDetailName,
@@ -361,13 +356,13 @@ namespace Calvoro.Controllers
                     PlanNamesID = pro.PlanNamesID,
                 }).ToList();
 
-                viewname1 = "NBN";
+                viewname = "NBN";
             }
             else
             {
                 // No visible row with the id answers 404. Any family is accepted here, as in the
                 // quota query below.
-                plandetaildetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
+                planDetail = db.PlanNamesDetails.Where(e => e.PlanNamesDetailID == id && e.VisiblePublic == true).OrderBy(e => e.Price).Select(e => new PlanDetailModel
                 {
                     PlanNamesDetailID = e.PlanNamesDetailID,
                     PlanDetailName = e.PlanDetailName,
@@ -376,7 +371,7 @@ namespace Calvoro.Controllers
                     PlanNamesID = e.PlanNamesID,
                 }).SingleOrDefault();
 
-                if (plandetaildetail == null)
+                if (planDetail == null)
                 {
                     return this.HttpNotFound();
                 }
@@ -385,7 +380,7 @@ namespace Calvoro.Controllers
                 // any family that carry this detail id are shown. Distinct runs in memory after
                 // ToList and uses PlanQuotaModel's own equality. It stays deferred, so it runs
                 // again each time PlanQuotaList is enumerated.
-                plandetaildetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
+                planDetail.PlanQuotaList = db.PlanQuotas.Where(pro => pro.VisiblePublic == true && pro.PlanNamesDetailID == id).OrderBy(pro => pro.PlanQuotaValue).Select(pro => new PlanQuotaModel
                 {
                     PlanQuotaID = pro.PlanQuotaID,
                     PlanQuotaValue = pro.PlanQuotaValue,
@@ -395,10 +390,10 @@ namespace Calvoro.Controllers
                     Comment = pro.Comment,
                 }).ToList().Distinct();
 
-                viewname1 = "NBNDetail";
+                viewname = "NBNDetail";
             }
 
-            return this.View(viewname1, plandetaildetail);
+            return this.View(viewname, planDetail);
         }
     }
 }
