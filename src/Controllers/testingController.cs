@@ -28,88 +28,87 @@ namespace Calvoro.Controllers
         {
             long userID = 2;
             WebClient client = new WebClient();
-            signUpModel signupmodel = new signUpModel();
-            signupmodel = (from U in db.Users
-                           where U.ID == userID
-                           select new signUpModel
-                           {
-                               FirstName = U.FirstName,
-                               LastName = U.LastName,
-                               MobileNumber = U.MobileNumber,
-                               Email = U.Email,
-                               ServiceAddress = U.ServiceAddress,
-                               ServicePhoneNumber = U.ServicePhoneNumber,
-                               Password = U.Password,
-                               RegisterDateTime = U.RegisterDateTime,
-                               IPAddress = U.IPAddress
+            signUpModel signupmodel = (from U in db.Users
+                                       where U.ID == userID
+                                       select new signUpModel
+                                       {
+                                           FirstName = U.FirstName,
+                                           LastName = U.LastName,
+                                           MobileNumber = U.MobileNumber,
+                                           Email = U.Email,
+                                           ServiceAddress = U.ServiceAddress,
+                                           ServicePhoneNumber = U.ServicePhoneNumber,
+                                           Password = U.Password,
+                                           RegisterDateTime = U.RegisterDateTime,
+                                           IPAddress = U.IPAddress
+            
+                                       }).SingleOrDefault();
 
-                           }).SingleOrDefault();
+            var clientFields = new NameValueCollection();
 
-            var values4 = new NameValueCollection();
+            clientFields.Add("username", Mainusername);
+            clientFields.Add("password", Mainpassword);
+            clientFields.Add("action", "addclient");
+            clientFields.Add("firstname", signupmodel.FirstName);
+            clientFields.Add("lastname", signupmodel.LastName);
+            clientFields.Add("companyname", "");
+            clientFields.Add("email", signupmodel.Email);
+            clientFields.Add("address1", signupmodel.ServiceAddress);
+            clientFields.Add("customfield[1]", signupmodel.ServicePhoneNumber ?? "");
+            clientFields.Add("city", "");
+            clientFields.Add("state", "");
+            clientFields.Add("postcode", "");
+            clientFields.Add("country", "");
+            clientFields.Add("phonenumber", signupmodel.MobileNumber ?? "");
+            clientFields.Add("password2", signupmodel.Password);
+            clientFields.Add("datecreated", signupmodel.RegisterDateTime.ToString());
+            clientFields.Add("ip", signupmodel.IPAddress);
 
-            values4.Add("username", Mainusername);
-            values4.Add("password", Mainpassword);
-            values4.Add("action", "addclient");
-            values4.Add("firstname", signupmodel.FirstName);
-            values4.Add("lastname", signupmodel.LastName);
-            values4.Add("companyname", "");
-            values4.Add("email", signupmodel.Email);
-            values4.Add("address1", signupmodel.ServiceAddress);
-            values4.Add("customfield[1]", signupmodel.ServicePhoneNumber ?? "");
-            values4.Add("city", "");
-            values4.Add("state", "");
-            values4.Add("postcode", "");
-            values4.Add("country", "");
-            values4.Add("phonenumber", signupmodel.MobileNumber ?? "");
-            values4.Add("password2", signupmodel.Password);
-            values4.Add("datecreated", signupmodel.RegisterDateTime.ToString());
-            values4.Add("ip", signupmodel.IPAddress);
-
-            values4.Add("currency", "");
-            values4.Add("skipvalidation", 1.ToString());
-            var response4 = client.UploadValues(path, values4);
+            clientFields.Add("currency", "");
+            clientFields.Add("skipvalidation", "1");
+            var response = client.UploadValues(path, clientFields);
             string ClientID = string.Empty;
-            string responsedataclient = Encoding.ASCII.GetString(response4);
+            string responseString = Encoding.ASCII.GetString(response);
 
 
-            if (responsedataclient.StartsWith("result=success;"))
+            if (responseString.StartsWith("result=success;"))
             {
-                var responsedata_clientarr = responsedataclient.Split(';');
-                var responsedata_clientarrfinal = responsedata_clientarr[1].Split('=');
-                ClientID = responsedata_clientarrfinal[1];
+                var parts = responseString.Split(';');
+                var clientField = parts[1].Split('=');
+                ClientID = clientField[1];
             }
             if (!string.IsNullOrEmpty(ClientID))
             {
-                var values5 = new NameValueCollection();
+                var contactFields = new NameValueCollection();
 
-                values5.Add("username", Mainusername);
-                values5.Add("password", Mainpassword);
-                values5.Add("action", "addcontact");
-                values5.Add("clientid", ClientID);
-                values5.Add("firstname", signupmodel.FirstName);
-                values5.Add("lastname", signupmodel.LastName);
-                values5.Add("email", signupmodel.Email);
-                values5.Add("address1", signupmodel.ServiceAddress);
-                values5.Add("phonenumber", signupmodel.MobileNumber ?? "");
-                values5.Add("password2", signupmodel.Password);
-                var response5 = client.UploadValues(path, values5);
+                contactFields.Add("username", Mainusername);
+                contactFields.Add("password", Mainpassword);
+                contactFields.Add("action", "addcontact");
+                contactFields.Add("clientid", ClientID);
+                contactFields.Add("firstname", signupmodel.FirstName);
+                contactFields.Add("lastname", signupmodel.LastName);
+                contactFields.Add("email", signupmodel.Email);
+                contactFields.Add("address1", signupmodel.ServiceAddress);
+                contactFields.Add("phonenumber", signupmodel.MobileNumber ?? "");
+                contactFields.Add("password2", signupmodel.Password);
+                client.UploadValues(path, contactFields);
             }
             if (!string.IsNullOrEmpty(ClientID))
             {
                 //Add Order
               
-                var values6 = new NameValueCollection();
+                var orderFields = new NameValueCollection();
 
-                values6.Add("username", Mainusername);
-                values6.Add("password", Mainpassword);
-                values6.Add("action", "addorder");
+                orderFields.Add("username", Mainusername);
+                orderFields.Add("password", Mainpassword);
+                orderFields.Add("action", "addorder");
 
-                values6.Add("clientid", ClientID);
-                values6.Add("paymentmethod", "paypal");
+                orderFields.Add("clientid", ClientID);
+                orderFields.Add("paymentmethod", "paypal");
 
-                string PlanQuotaValues = Convert.ToString((from U in db.Users
-                                                           where U.ID == userID
-                                                           select U.PlanNamesDetailID).SingleOrDefault());
+                string pids = Convert.ToString((from U in db.Users
+                                                where U.ID == userID
+                                                select U.PlanNamesDetailID).SingleOrDefault());
                 #region Plan Detail
                 //First we fetch plan quota id from user's table.
                 var getplanQuotaID = (from U in db.Users
@@ -131,25 +130,23 @@ namespace Calvoro.Controllers
 
                 #region extras
 
-                List<SubExtrasDetail> AllExtrasPlanQuota = new List<SubExtrasDetail>();
-                AllExtrasPlanQuota = (from EPQU in db.ExtraPlanQuotaAssigntoUsers
-                                      join EPQ in db.ExtraPlanQuotas
-                                      on EPQU.ExtraPlanQuotaID equals EPQ.ExtraPlanQuotaID
-                                      where EPQU.UserID == userID
-                                      select new SubExtrasDetail { SubExtrasDetailID = (int)EPQU.SubExtrasDetailID, ExtraPlanQuotaValue = (int)(EPQ.ExtraPlanQuotaValue) }).ToList();
+                List<SubExtrasDetail> AllExtrasPlanQuota = (from EPQU in db.ExtraPlanQuotaAssigntoUsers
+                                                            join EPQ in db.ExtraPlanQuotas
+                                                            on EPQU.ExtraPlanQuotaID equals EPQ.ExtraPlanQuotaID
+                                                            where EPQU.UserID == userID
+                                                            select new SubExtrasDetail { SubExtrasDetailID = EPQU.SubExtrasDetailID, ExtraPlanQuotaValue = EPQ.ExtraPlanQuotaValue }).ToList();
 
 
 
                 #region subextras
-                List<SubExtrasDetail> SubExtrasID = new List<SubExtrasDetail>();
-                SubExtrasID = (from e in db.SubExtrasDetailAssignToUsers
-                               where e.UserID == userID
-                               orderby e.SubExtrasDetailID
-                               select new SubExtrasDetail { SubExtrasDetailID = (int)e.SubExtrasDetailID }).ToList();
+                List<SubExtrasDetail> extras = (from e in db.SubExtrasDetailAssignToUsers
+                                                where e.UserID == userID
+                                                orderby e.SubExtrasDetailID
+                                                select new SubExtrasDetail { SubExtrasDetailID = e.SubExtrasDetailID }).ToList();
                 #endregion
-                foreach (var item in SubExtrasID)
+                foreach (var item in extras)
                 {
-                    PlanQuotaValues = PlanQuotaValues + "," + item.SubExtrasDetailID;
+                    pids = pids + "," + item.SubExtrasDetailID;
                     foreach (var items in AllExtrasPlanQuota)
                     {
                         if (items.SubExtrasDetailID == item.SubExtrasDetailID)
@@ -165,53 +162,52 @@ namespace Calvoro.Controllers
 
                 #region WHMCS ADD Order
 
-                string[] splitedPlanQuotaValues = PlanQuotaValues.Split(',');
-                string[] splitedQuotaDatum = QuotaData.Split(',');
+                string[] splitPids = pids.Split(',');
+                string[] splitQuotaData = QuotaData.Split(',');
 
 
-                List<string[]> pids = new List<string[]>();
 
 
-                for (int i = 0; i < splitedPlanQuotaValues.Length; i++)
+                for (int i = 0; i < splitPids.Length; i++)
                 {
-                    string pidValue = splitedPlanQuotaValues[i];
-                    int BillingCycleValue = Convert.ToInt32(splitedQuotaDatum[i]);
+                    string pidValue = splitPids[i];
+                    int BillingCycleValue = Convert.ToInt32(splitQuotaData[i]);
 
 
-                    values6.Add("pid[" + (i + 1) + "]", pidValue.ToString());
+                    orderFields.Add("pid[" + (i + 1) + "]", pidValue);
                     switch (BillingCycleValue)
                     {
 
                         case 1:
-                            values6.Add("billingcycle[" + (i + 1) + "]", "monthly");
+                            orderFields.Add("billingcycle[" + (i + 1) + "]", "monthly");
                             break;
 
                         case 6:
-                            values6.Add("billingcycle[" + (i + 1) + "]", "semiannually");
+                            orderFields.Add("billingcycle[" + (i + 1) + "]", "semiannually");
                             break;
 
                         case 3:
-                            values6.Add("billingcycle[" + (i + 1) + "]", "quarterly");
+                            orderFields.Add("billingcycle[" + (i + 1) + "]", "quarterly");
                             break;
 
                         case 12:
-                            values6.Add("billingcycle[" + (i + 1) + "]", "annually");
+                            orderFields.Add("billingcycle[" + (i + 1) + "]", "annually");
                             break;
 
                         case 24:
-                            values6.Add("billingcycle[" + (i + 1) + "]", "biennially");
+                            orderFields.Add("billingcycle[" + (i + 1) + "]", "biennially");
                             break;
 
                         case 36:
 
-                            values6.Add("billingcycle[" + (i + 1) + "]", "triennially");
+                            orderFields.Add("billingcycle[" + (i + 1) + "]", "triennially");
                             break;
                         default:
-                            values6.Add("billingcycle[" + (i + 1) + "]", "monthly");
+                            orderFields.Add("billingcycle[" + (i + 1) + "]", "monthly");
                             break;
                     }
                 }
-                var response6 = client.UploadValues(path, values6);
+                client.UploadValues(path, orderFields);
                 #endregion
             }
 
