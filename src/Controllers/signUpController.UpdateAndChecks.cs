@@ -166,7 +166,7 @@ namespace Calvoro.Controllers
 
                 var lstSubExtrasDetailID = db.SubExtrasDetailAssignToUsers.Where(item => item.UserID == id).Select(item => item.SubExtrasDetailID).ToList();
                 var lstsubextrasID = db.SubExtrasDetails.Where(SE => lstSubExtrasDetailID.Contains(SE.SubExtrasDetailID)).Select(SE => SE.SubExtrasID).ToList();
-                model.listDynamicAgreement = db.SubExtras.Where(SE => lstsubextrasID.Contains(SE.SubExtrasID)).Select(SE => new DynamicAgreementModel { Agreement = SE.Agreement, SubExtrasname = SE.SubExtrasName });
+                model.listDynamicAgreement = db.SubExtras.Where(SE => lstsubextrasID.Contains(SE.SubExtrasID)).Select(SE => new DynamicAgreementModel { Agreement = SE.Agreement, SubExtrasName = SE.SubExtrasName });
 
                 //SubHardware Model
                 var lstSubHardwareDetailID = db.SubHardwareDetailAssignToUsers.Where(item => item.UserID == id).Select(item => item.SubHardwaresDetailID).ToList();

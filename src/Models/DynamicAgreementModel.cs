@@ -6,7 +6,7 @@ namespace Calvoro.Models
     {
         public string Agreement { get; set; }
 
-        public string SubExtrasname { get; set; }
+        public string SubExtrasName { get; set; }
 
         public string SubHardwareName { get; set; }
     }

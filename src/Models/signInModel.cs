@@ -6,8 +6,7 @@ namespace Calvoro.Models
     public class signInModel
     {
         /// <summary>
-        /// Lowercase only, since the pattern has no uppercase ranges; the final domain part must be
-        /// 2 to 4 letters.
+        /// The final domain part must be 2 to 4 letters.
         /// </summary>
         [Display(Name = "Email")]
         [Required(ErrorMessage = "Please enter Email")]
