@@ -193,16 +193,17 @@ namespace Calvoro.Controllers
 					}).ToList();
 			}
 
-			// Every branch selects extras groups 2 and 3, so the family does not change the result here.
-			var lstextraIDS = new List<int>() { 2, 3 };
+			// Every branch selects the VOIP and hardware options extras groups, so the family does not
+			// change the result here.
+			var lstextraIDS = new List<int>() { (int)signUpModel.enumExtras.VOIP, (int)signUpModel.enumExtras.HardwareOptions };
 
-			if ((planNamesID == 3) || (planNamesID == 5) || (planNamesID == 8) || (planNamesID == 9) || (planNamesID == 10) || (planNamesID == 13) || (planNamesID == 14) || (planNamesID == 15) || (planNamesID == 16))
+			if ((planNamesID == (int)signUpModel.enumPlanNames.NationalADSL2) || (planNamesID == (int)signUpModel.enumPlanNames.RegionalADSL2) || (planNamesID == (int)signUpModel.enumPlanNames.BundleADSLHomephone) || (planNamesID == (int)signUpModel.enumPlanNames.BundleADSLVOIP) || (planNamesID == (int)signUpModel.enumPlanNames.BundleADSLHomephonePlusVOIP) || (planNamesID == (int)signUpModel.enumPlanNames.NBNFibre12MDownload) || (planNamesID == (int)signUpModel.enumPlanNames.NBNFibre25MDownload) || (planNamesID == (int)signUpModel.enumPlanNames.NBNFibre50MDownload) || (planNamesID == (int)signUpModel.enumPlanNames.NBNFibre100MDownload))
 			{
-				lstextraIDS = new List<int>() { 2, 3 };
+				lstextraIDS = new List<int>() { (int)signUpModel.enumExtras.VOIP, (int)signUpModel.enumExtras.HardwareOptions };
 			}
-			else if ((planNamesID == 4) || (planNamesID == 1) || (planNamesID == 2))
+			else if ((planNamesID == (int)signUpModel.enumPlanNames.NakedDSL) || (planNamesID == (int)signUpModel.enumPlanNames.DorleNixResidential) || (planNamesID == (int)signUpModel.enumPlanNames.DorleNixBusiness))
 			{
-				lstextraIDS = new List<int>() { 2, 3 };
+				lstextraIDS = new List<int>() { (int)signUpModel.enumExtras.VOIP, (int)signUpModel.enumExtras.HardwareOptions };
 			}
 
 			// Left as an unexecuted query; it runs when the view enumerates it.
